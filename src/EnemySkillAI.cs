@@ -130,8 +130,7 @@ public class EnemySkillAI : MonoBehaviour {
 
 	public int[] LaterStage = new int[6];
 	/// <summary>
-	/// Game time at which the late stage is meant to begin. Hard and medium lower it, but
-	/// AutoCreateStype switches stages at a fixed 1200.
+	/// Game time at which the late stage begins. Hard and medium lower it to 600 and 900.
 	/// </summary>
 	private float GameLaterTime = 1200;
 
@@ -1107,7 +1106,7 @@ public class EnemySkillAI : MonoBehaviour {
 		if(CurStage == 0 && init.EnemypeasantNum == 10){
 			CurStage = 1;
 		}
-		if(CurStage == 1 && GameTime >= 1200){
+		if(CurStage == 1 && GameTime >= GameLaterTime){
 			CurStage = 2;
 		}
 		

@@ -315,7 +315,7 @@ public class PlayerProduce : MonoBehaviour {
 		}
 		// The move to mid stage needs exactly 10 peasants. Late stage is reached only from mid
 		// stage, once GameTime passes GameLaterTime. Neither step ever goes back.
-		if (CurStage == 0 && init.EnemypeasantNum == 10)
+		if (CurStage == 0 && init.PlayerpeasantNum == 10)
 		{
 			CurStage = 1;
 		}
@@ -435,7 +435,7 @@ public class PlayerProduce : MonoBehaviour {
 			case 1:
 				// From mid stage on, peasants are only picked while fewer than 10 exist. Otherwise
 				// a second roll chooses among the combat types, using MidStage[1..4] as cut-offs.
-				if (curRandValue <= MidStage[0] && init.EnemypeasantNum < 10)
+				if (curRandValue <= MidStage[0] && init.PlayerpeasantNum < 10)
 				{
 					CreateStype = 0;
 				}
@@ -465,7 +465,7 @@ public class PlayerProduce : MonoBehaviour {
 				}
 				break;	
 			case 2:
-				if (curRandValue <= LaterStage[0] && init.EnemypeasantNum < 10)
+				if (curRandValue <= LaterStage[0] && init.PlayerpeasantNum < 10)
 				{
 					CreateStype = 0;
 				}
@@ -935,11 +935,11 @@ public class PlayerProduce : MonoBehaviour {
 			case 0:
 				// Re-rolls at once when peasants are full or locked. The build test below can
 				// still use the old choice in this same frame.
-				if (init.EnemypeasantNum == 10 || skillunlock[0] == -1)
+				if (init.PlayerpeasantNum == 10 || skillunlock[0] == -1)
 				{
 					AutoCreateStype();
 				}			
-				if (skillunlock[0] != -1 && init.EnemypeasantNum < 10 && now_time[0] == 0 && skillMakePrice[0] <= castleAI.playerGolds)
+				if (skillunlock[0] != -1 && init.PlayerpeasantNum < 10 && now_time[0] == 0 && skillMakePrice[0] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.HumanPrefab[0]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1264,7 +1264,7 @@ public class PlayerProduce : MonoBehaviour {
 							{
 								if (enemyscript.EnemyID == 0 || enemyscript.EnemyID == 1 || enemyscript.EnemyID == 2 || enemyscript.EnemyID == 3 || enemyscript.EnemyID == 4)
 								{
-									if ((enemy.transform.position.x - enemy2.transform.position.x) <= 300f && enemyscript.curHp > 0)
+									if ((enemy2.transform.position.x - enemy.transform.position.x) <= 300f && enemyscript.curHp > 0)
 									{
 										enemyCount ++;
 									}
@@ -1297,11 +1297,11 @@ public class PlayerProduce : MonoBehaviour {
 		switch (CreateStype)
 		{
 			case 0:
-				if (init.EnemypeasantNum == 10 || skillunlock[0] == -1)
+				if (init.PlayerpeasantNum == 10 || skillunlock[0] == -1)
 				{
 					AutoCreateStype();
 				}			
-				if (skillunlock[0] != -1 && init.EnemypeasantNum < 10 && now_time[0] == 0 && skillMakePrice[0] <= castleAI.playerGolds)
+				if (skillunlock[0] != -1 && init.PlayerpeasantNum < 10 && now_time[0] == 0 && skillMakePrice[0] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.ElvesPrefab[0]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1601,7 +1601,7 @@ public class PlayerProduce : MonoBehaviour {
 							{
 								if (enemyscript.EnemyID == 0 || enemyscript.EnemyID == 1 || enemyscript.EnemyID == 2 || enemyscript.EnemyID == 3 || enemyscript.EnemyID == 4)
 								{
-									if ((enemy.transform.position.x - enemy2.transform.position.x) <= 300f && enemyscript.curHp > 0)
+									if ((enemy2.transform.position.x - enemy.transform.position.x) <= 300f && enemyscript.curHp > 0)
 									{
 										enemyCount ++;
 									}
@@ -1633,11 +1633,11 @@ public class PlayerProduce : MonoBehaviour {
 		switch (CreateStype)
 		{
 			case 0:
-				if (init.EnemypeasantNum == 10 || skillunlock[0] == -1)
+				if (init.PlayerpeasantNum == 10 || skillunlock[0] == -1)
 				{
 					AutoCreateStype();
 				}			
-				if (skillunlock[0] != -1 && init.EnemypeasantNum < 10 && now_time[0] == 0 && skillMakePrice[0] <= castleAI.playerGolds)
+				if (skillunlock[0] != -1 && init.PlayerpeasantNum < 10 && now_time[0] == 0 && skillMakePrice[0] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.OrcsPrefab[0]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();

@@ -33,6 +33,7 @@ public static class Build
 			else
 			{
 				go = new GameObject(race + "Skill" + i);
+				go.tag = "Skill";
 				go.AddComponent<PlayerSkillAI>();
 			}
 			prefabs[i] = FrameLoop.MakePrefab(go);
@@ -69,17 +70,43 @@ public static class Build
 	static void Fill(int[] a, int v) { for (int i = 0; i < a.Length; i++) a[i] = v; }
 	static void Fill(float[] a, float v) { for (int i = 0; i < a.Length; i++) a[i] = v; }
 
-	/// <summary>The computer's producer on a castle: every race priced 50 to research, 20 to make, 5 s and 3 s.</summary>
+	/// <summary>Every race priced 50 to research, 20 to make, 5 s to research and 3 s to make.</summary>
+	static void Prices(dynamic ai)
+	{
+		foreach (int[] prices in new int[][] { ai.Human_skillPrice, ai.Elves_skillPrice, ai.Orcs_skillPrice }) Fill(prices, 50);
+		foreach (int[] prices in new int[][] { ai.Human_skillMakePrice, ai.Elves_skillMakePrice, ai.Orcs_skillMakePrice }) Fill(prices, 20);
+		foreach (float[] times in new float[][] { ai.Human_max_time, ai.Elves_max_time, ai.Orcs_max_time }) Fill(times, 5);
+		foreach (float[] times in new float[][] { ai.Human_max_maketime, ai.Elves_max_maketime, ai.Orcs_max_maketime }) Fill(times, 3);
+		ai.EarlierStage = new[] { 40, 60, 75, 85, 95, 100 };
+		ai.MidStage = new[] { 30, 35, 60, 80, 95, 100 };
+		ai.LaterStage = new[] { 20, 22, 50, 75, 90, 100 };
+	}
+
+	/// <summary>The computer's producer on a castle.</summary>
 	public static EnemySkillAI ComputerAI(CastleAI castle)
 	{
 		EnemySkillAI ai = castle.gameObject.AddComponent<EnemySkillAI>();
-		foreach (int[] prices in new[] { ai.Human_skillPrice, ai.Elves_skillPrice, ai.Orcs_skillPrice }) Fill(prices, 50);
-		foreach (int[] prices in new[] { ai.Human_skillMakePrice, ai.Elves_skillMakePrice, ai.Orcs_skillMakePrice }) Fill(prices, 20);
-		foreach (float[] times in new[] { ai.Human_max_time, ai.Elves_max_time, ai.Orcs_max_time }) Fill(times, 5);
-		foreach (float[] times in new[] { ai.Human_max_maketime, ai.Elves_max_maketime, ai.Orcs_max_maketime }) Fill(times, 3);
-		ai.EarlierStage = new[] { 40, 60, 75, 85, 95, 100 };
-		ai.MidStage = new[] { 30, 30, 60, 80, 95, 100 };
-		ai.LaterStage = new[] { 20, 25, 50, 75, 90, 100 };
+		Prices(ai);
 		return ai;
+	}
+
+	/// <summary>The player-side producer on a castle, making its units at the castle.</summary>
+	public static PlayerProduce PlayerAI(CastleAI castle, int race)
+	{
+		PlayerProduce ai = castle.gameObject.AddComponent<PlayerProduce>();
+		Prices(ai);
+		ai.EnemySelectRace = race;
+		ai.ProducePlace = castle.transform;
+		return ai;
+	}
+
+	/// <summary>A tower base tagged "Tower".</summary>
+	public static TowerBaseControler TowerBase(float x)
+	{
+		GameObject go = new GameObject("TowerBase");
+		go.tag = "Tower";
+		go.AddComponent<Renderer>();
+		go.transform.position = new Vector3(x, 100, 5);
+		return go.AddComponent<TowerBaseControler>();
 	}
 }

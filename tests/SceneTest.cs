@@ -48,4 +48,12 @@ public abstract class SceneTest
 		}
 		return found;
 	}
+
+	/// <summary>The skill effects cast so far (the skill prefabs are tagged "Skill").</summary>
+	protected static List<PlayerSkillAI> Skills()
+	{
+		List<PlayerSkillAI> found = new List<PlayerSkillAI>();
+		foreach (GameObject go in GameObject.FindGameObjectsWithTag("Skill")) found.Add(go.GetComponent<PlayerSkillAI>());
+		return found;
+	}
 }

@@ -22,6 +22,21 @@ public class DrawEnemyHP : MonoBehaviour {
     private float DrawTime = 1f;
     private float DrawTimeControl = 0f;
 	
+	//每帧渲染后给每个标签为 "Player" 的单位画血条
+	void OnPostRender()
+	{
+		mat.SetPass(0);
+		GL.PushMatrix();
+		GL.LoadOrtho();
+		GL.Begin(GL.QUADS);
+		foreach (GameObject Cobject in GameObject.FindGameObjectsWithTag("Player"))
+		{
+			this.drawhp(Cobject);
+		}
+		GL.End();
+		GL.PopMatrix();
+	}
+
 	private void drawhp(GameObject Cobject)
 	{
         EnemyAI enemyai = Cobject.GetComponent<EnemyAI>();

@@ -9,7 +9,7 @@ public class PHPServerScore : MonoBehaviour {
     public UIGrid Grid;
 
     private Hashtable[] mapList; 
-    private string url = "192.168.1.5/back.php";
+    public string url = "192.168.1.5/back.php";
 
 	/// <summary>
 	/// Runs as a coroutine: Unity resumes it once the request completes, so the list is built only

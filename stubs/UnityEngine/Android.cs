@@ -14,6 +14,8 @@ namespace UnityEngine
 		static readonly Dictionary<string, List<string>> calls = new Dictionary<string, List<string>>();
 		protected readonly string className;
 
+		public override string ToString() { return className; }
+
 		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 
 		public void Call(string methodName, params object[] args) { Record(methodName, args); }

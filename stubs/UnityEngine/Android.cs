@@ -16,7 +16,7 @@ namespace UnityEngine
 
 		public override string ToString() { return className; }
 
-		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
+		public AndroidJavaObject(string className) { this.className = className; }
 
 		public void Call(string methodName, params object[] args) { Record(methodName, args); }
 

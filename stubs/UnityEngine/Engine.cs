@@ -9,11 +9,10 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; private set; }
-		public static float time { get; private set; }
 		public static float fixedDeltaTime = 0.02f;
 
-		internal static void Advance(float dt) { deltaTime = dt; time += dt; }
-		internal static void Reset() { deltaTime = 0; time = 0; fixedDeltaTime = 0.02f; }
+		internal static void Advance(float dt) { deltaTime = dt; }
+		internal static void Reset() { deltaTime = 0; fixedDeltaTime = 0.02f; }
 	}
 
 	public static class Debug

@@ -102,7 +102,7 @@ static void Battle(int playerRace, int computerRace, int aiLevel, float seconds)
 	GameObject cam = Child(null, "Main Camera");
 	cam.tag = "MainCamera";
 	cam.AddComponent<Camera>();
-	GameManager manager = cam.AddComponent<GameManager>();
+	cam.AddComponent<GameManager>();
 	initGame init = cam.AddComponent<initGame>();
 	init.HumanPrefab = RacePrefabs("Human", 9);
 	init.ElvesPrefab = RacePrefabs("Elves", 10);

@@ -23,7 +23,7 @@ public class BallBounce : MonoBehaviour {
 		float dt = Time.fixedDeltaTime * timescale;
 
 		// gravity 
-		float force = (-9.81f) * dt;
+		float force = (-9.81f);
 
 		// spring force
 		if ( py < ground ) 

@@ -12,7 +12,7 @@ public class MeshHelperTests : SceneTest
 		MegaStretch stretch = go.AddComponent<MegaStretch>();
 		MegaModifyObject deformer = go.AddComponent<MegaModifyObject>();
 		bool squashed = false, restedAfter = false;
-		float before = 0;
+		float before = 0, landedAt = -1;
 
 		for (int frame = 0; frame < 1500; frame++)
 		{
@@ -20,11 +20,12 @@ public class MeshHelperTests : SceneTest
 			Assert.True(go.transform.position.y >= ball.ground);
 			Assert.Equal(Mathf.Clamp(ball.py - ball.ground, -100, 0) / ball.radius, stretch.amount);
 			Assert.Equal(!(before == 0 && stretch.amount == 0), deformer.enabled);
+			if (!squashed && stretch.amount < 0) landedAt = frame * 0.02f;
 			squashed |= stretch.amount < 0;
 			restedAfter |= squashed && !deformer.enabled;
 			before = stretch.amount;
 		}
-		Assert.True(squashed);
+		Assert.InRange(landedAt, 0.4f, 0.5f); // a 1 m free fall under 9.81 takes 0.45 s
 		Assert.True(restedAfter);
 	}
 

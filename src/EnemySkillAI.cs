@@ -1788,7 +1788,7 @@ public class EnemySkillAI : MonoBehaviour {
 				break;
 			
 			case 3:
-				if(CurStage==3 && skillPrice[4] > castleAI.playerGolds){
+				if(skillunlock[4] < 1 || (CurStage==3 && skillPrice[4] > castleAI.playerGolds)){
 					AutoCreateStype();
 				}
 				if(skillunlock[4] == 1  && now_time[4] == 0 && skillPrice[4] <= castleAI.playerGolds)
@@ -1822,7 +1822,7 @@ public class EnemySkillAI : MonoBehaviour {
 				}
 				break;
 			case 4:
-				if(CurStage==3 && skillPrice[5] > castleAI.playerGolds){
+				if(skillunlock[5] < 1 || (CurStage==3 && skillPrice[5] > castleAI.playerGolds)){
 					AutoCreateStype();
 				}
 				if(skillunlock[5] == 1  && now_time[5] == 0  && skillPrice[5] <= castleAI.playerGolds)
@@ -1856,6 +1856,9 @@ public class EnemySkillAI : MonoBehaviour {
 				}
 				break;
 			case 5:
+				if(skillunlock[7] < 1){
+					AutoCreateStype();
+				}
 				if(skillunlock[7]== 1 && now_time[7] == 0  && skillPrice[7] <= castleAI.playerGolds)
 				{
 					skillunlock[7] = 2;
@@ -2126,6 +2129,9 @@ public class EnemySkillAI : MonoBehaviour {
 				}				
 				break;
 				case 3:
+				if(skillunlock[7] < 1){
+					AutoCreateStype();
+				}
 				if(skillunlock[7] == 1  && now_time[7] == 0 && skillPrice[7] <= castleAI.playerGolds)
 				{
 					skillunlock[7] = 2;
@@ -2162,6 +2168,9 @@ public class EnemySkillAI : MonoBehaviour {
 				}
 				break;
 				case 4:
+				if(skillunlock[10] < 1){
+					AutoCreateStype();
+				}
 				if(skillunlock[10]==1   && now_time[10] == 0 && skillPrice[10] <= castleAI.playerGolds)
 				{
 					skillunlock[10] = 2;
@@ -2197,6 +2206,9 @@ public class EnemySkillAI : MonoBehaviour {
 				}
 				break;
 				case 5:
+				if(skillunlock[6] < 1){
+					AutoCreateStype();
+				}
 				if(skillunlock[6] == 1  && now_time[6] == 0  && skillPrice[6] <= castleAI.playerGolds)
 				{
 					skillunlock[6] = 2;
@@ -2474,6 +2486,9 @@ public class EnemySkillAI : MonoBehaviour {
 				break;
 				// Type 3 uses slot 7 but spawns prefab 4. Type 4 uses slot 2 but spawns prefab 3.
 				case 3:
+				if(skillunlock[7] < 1){
+					AutoCreateStype();
+				}
 				if(skillunlock[7] == 1  && now_time[7] == 0  && skillPrice[7] <= castleAI.playerGolds)
 				{
 					skillunlock[7] = 2;
@@ -2505,6 +2520,9 @@ public class EnemySkillAI : MonoBehaviour {
 				}
 				break;
 				case 4:
+				if(skillunlock[2] < 1){
+					AutoCreateStype();
+				}
 				if(skillunlock[2]==1  && now_time[2] == 0  && skillPrice[2] <= castleAI.playerGolds)
 				{
 					skillunlock[2] = 2;
@@ -2536,6 +2554,9 @@ public class EnemySkillAI : MonoBehaviour {
 				}
 				break;
 				case 5:
+				if(skillunlock[5] < 1){
+					AutoCreateStype();
+				}
 				if(skillunlock[5]==1   && now_time[5] == 0 && skillPrice[5] <= castleAI.playerGolds)
 				{
 					skillunlock[5] = 2;

@@ -929,7 +929,8 @@ public class PlayerProduce : MonoBehaviour {
 				break;
 		}
 		// Each case either starts an upgrade (state 1 to 2) or, once learned (state 3), builds the
-		// unit, provided its cooldown is 0 and gold suffices. Any spend re-rolls the type.
+		// unit, provided its cooldown is 0 and gold suffices. Any spend, or a slot not yet
+		// unlocked, re-rolls the type.
 		switch (CreateStype)
 		{
 			case 0:
@@ -1052,7 +1053,7 @@ public class PlayerProduce : MonoBehaviour {
 				}						
 				break;
 			case 3:
-				if (CurStage == 3 && skillPrice[4] > castleAI.playerGolds)
+				if (skillunlock[4] < 1 || (CurStage == 3 && skillPrice[4] > castleAI.playerGolds))
 				{
 					AutoCreateStype();
 				}
@@ -1086,7 +1087,7 @@ public class PlayerProduce : MonoBehaviour {
 				}						
 				break;
 			case 4:
-				if (CurStage == 3 && skillPrice[5] > castleAI.playerGolds)
+				if (skillunlock[5] < 1 || (CurStage == 3 && skillPrice[5] > castleAI.playerGolds))
 				{
 					AutoCreateStype();
 				}	
@@ -1120,6 +1121,10 @@ public class PlayerProduce : MonoBehaviour {
 				}															
 				break;
 			case 5:
+				if (skillunlock[7] < 1)
+				{
+					AutoCreateStype();
+				}
 				if (skillunlock[7] == 1 && now_time[7] == 0 && skillPrice[7] <= castleAI.playerGolds)
 				{
 					skillunlock[7] = 2;
@@ -1394,6 +1399,10 @@ public class PlayerProduce : MonoBehaviour {
 				}						
 				break;
 			case 3:
+				if (skillunlock[7] < 1)
+				{
+					AutoCreateStype();
+				}
 				if (skillunlock[7] == 1 && now_time[7] == 0 && skillPrice[7] <= castleAI.playerGolds)
 				{
 					skillunlock[7] = 2;
@@ -1424,6 +1433,10 @@ public class PlayerProduce : MonoBehaviour {
 				}						
 				break;
 			case 4:
+				if (skillunlock[10] < 1)
+				{
+					AutoCreateStype();
+				}
 				if (skillunlock[10] == 1 && now_time[10] == 0 && skillPrice[10] <= castleAI.playerGolds)
 				{
 					skillunlock[10] = 2;
@@ -1454,6 +1467,10 @@ public class PlayerProduce : MonoBehaviour {
 				}						
 				break;	
 			case 5:
+				if (skillunlock[6] < 1)
+				{
+					AutoCreateStype();
+				}
 				if (skillunlock[6] == 1 && now_time[6] == 0 && skillPrice[6] <= castleAI.playerGolds)
 				{
 					skillunlock[6] = 2;
@@ -1730,6 +1747,10 @@ public class PlayerProduce : MonoBehaviour {
 				}						
 				break;
 			case 3:
+				if (skillunlock[7] < 1)
+				{
+					AutoCreateStype();
+				}
 				if (skillunlock[7] == 1 && now_time[7] == 0 && skillPrice[7] <= castleAI.playerGolds)
 				{
 					skillunlock[7] = 2;
@@ -1760,6 +1781,10 @@ public class PlayerProduce : MonoBehaviour {
 				}						
 				break;	
 			case 4:
+				if (skillunlock[2] < 1)
+				{
+					AutoCreateStype();
+				}
 				if (skillunlock[2] == 1 && now_time[2] == 0 && skillPrice[2] <= castleAI.playerGolds)
 				{
 					skillunlock[2] = 2;
@@ -1790,6 +1815,10 @@ public class PlayerProduce : MonoBehaviour {
 				}						
 				break;	
 			case 5:
+				if (skillunlock[5] < 1)
+				{
+					AutoCreateStype();
+				}
 				if (skillunlock[5] == 1 && now_time[5] == 0 && skillPrice[5] <= castleAI.playerGolds)
 				{
 					skillunlock[5] = 2;

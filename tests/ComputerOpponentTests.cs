@@ -149,4 +149,20 @@ public class ComputerOpponentTests : SceneTest
 		Assert.Equal(4500f, heal.transform.position.x);
 		Assert.Equal(80f, castle.playerMp);
 	}
+
+	[Theory]
+	[InlineData(0)]
+	[InlineData(1)]
+	[InlineData(2)]
+	public void TypesWhoseSlotIsHiddenAreRolledAgain(int race)
+	{
+		GameManager.EnenmySelectForce = race;
+		Build.MainCamera();
+		EnemySkillAI ai = Build.ComputerAI(Build.Castle(1, 5000, 100000, 0));
+		for (int i = 1; i < 12; i++) ai.skillunlock[i] = -1;
+
+		FrameLoop.Run(60f, 0.1f);
+
+		Assert.Equal(10, Units(1, 0).Count);
+	}
 }

@@ -78,4 +78,19 @@ public class PlayerProduceTests : SceneTest
 		Assert.Equal(0, area.froceId);
 		Assert.Equal(850f, area.transform.position.x);
 	}
+
+	[Theory]
+	[InlineData(0)]
+	[InlineData(1)]
+	[InlineData(2)]
+	public void TypesWhoseSlotIsHiddenAreRolledAgain(int race)
+	{
+		Build.MainCamera();
+		PlayerProduce ai = Build.PlayerAI(Build.Castle(0, 0, 100000, 0), race);
+		for (int i = 1; i < 12; i++) ai.skillunlock[i] = -1;
+
+		FrameLoop.Run(60f, 0.1f);
+
+		Assert.Equal(10, Units(0, 0).Count);
+	}
 }

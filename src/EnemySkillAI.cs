@@ -275,6 +275,14 @@ public class EnemySkillAI : MonoBehaviour {
 			skillunlock[2] = 1;
 			skillunlock[3] = 1;
 			skillunlock[8] = 1;
+			// Leaving the pressure stage here gives back its cooldown shift, as AutoCreateStype does.
+			if(CurStage == 3){
+				if (GameManager.EnenmyAILevel == 0){
+					CTools.ArrayAdd(max_maketime,4);
+				}else if (GameManager.EnenmyAILevel == 1){
+					CTools.ArrayAdd(max_maketime,2);
+				}
+			}
 			CurStage = 1;
 			PreStage = 1;
 		}

@@ -42,4 +42,21 @@ public class ScriptedWaveTests : SceneTest
 		Assert.Equal(7 + 9 + 11 + 13 + 15 + 17 + 19 + 20, Units(1, 1).Count);
 		Assert.Equal(2, ScriptGlobleDate.Script_LocalSystemVariates[4]);
 	}
+
+	[Fact]
+	public void Level28TeachingGivesBackThePressureShiftItCancels()
+	{
+		GUIControler.GameSelectLevel = 28;
+		ScriptGlobleDate.Script_LocalSystemVariates[4] = 2;
+		Build.MainCamera();
+		EnemySkillAI ai = Build.ComputerAI(Build.Castle(1, 5000, 100000, 0));
+		for (int i = 0; i < 12; i++) ai.skillunlock[i] = 1;
+		FrameLoop.Step(0.1f);
+		float calm = ai.max_maketime[1];
+		Build.Unit("Raider", 0, 1, 3600);
+
+		FrameLoop.Run(20f, 0.1f);
+
+		Assert.InRange(ai.max_maketime[1], calm - 4, calm);
+	}
 }

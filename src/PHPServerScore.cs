@@ -8,7 +8,7 @@ public class PHPServerScore : MonoBehaviour {
     public GameObject item;
     public UIGrid Grid;
 
-    private Hashtable[] mapList; 
+    private Hashtable[] mapList = new Hashtable[0]; 
     public string url = "192.168.1.5/back.php";
 
 	/// <summary>
@@ -27,7 +27,7 @@ public class PHPServerScore : MonoBehaviour {
           {  
             JsonData jarr = JsonMapper.ToObject(www.text);  
             JsonData posts = jarr["posts"];  
-            if (posts.IsArray)
+            if (posts != null && posts.IsArray)
             {  
                 mapList = new Hashtable[posts.Count]; 
                 for (int i = 0; i < posts.Count; i++)  

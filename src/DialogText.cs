@@ -25,7 +25,7 @@ public class DialogText : MonoBehaviour {
         // Types -1, -2 and -3 are single-button notices: without a task label the yes button is
         // hidden and unclickable and the no button is reskinned as a yes button, so closing goes
         // through onclick_no.
-        if ((this.DilaTextType == -1 || this.DilaTextType == -2) || this.DilaTextType == -3)
+        if (this.DilaTextType == -1 || this.DilaTextType == -2 || this.DilaTextType == -3)
         {
             if (this.Tasklabel == null)
             {
@@ -44,7 +44,7 @@ public class DialogText : MonoBehaviour {
         {
             this.Tasklabel.text = "任务目标";
             // The task heading is hidden for the same notice types even when the label exists.
-            if (((this.DilaTextType == -1 || this.DilaTextType == -2) || this.DilaTextType == -3))
+            if (this.DilaTextType == -1 || this.DilaTextType == -2 || this.DilaTextType == -3)
             {
                 this.Tasklabel.gameObject.active = false;
             }
@@ -62,7 +62,7 @@ public class DialogText : MonoBehaviour {
                 this.skeletonAnimation.skeleton.SetSkin("skin" + this.SkinIndex);
                 this.skeletonAnimation.skeleton.SetToSetupPose();
             }
-            ((Component)this.skeletonAnimation).gameObject.renderer.enabled = false;
+            this.skeletonAnimation.gameObject.renderer.enabled = false;
         }
     }
 
@@ -70,7 +70,7 @@ public class DialogText : MonoBehaviour {
     {
         if (this.skeletonAnimation != null)
         {
-            ((Component)this.skeletonAnimation).gameObject.renderer.enabled = true;
+            this.skeletonAnimation.gameObject.renderer.enabled = true;
         }
     }
 

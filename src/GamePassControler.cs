@@ -34,7 +34,7 @@ public class GamePassControler : MonoBehaviour
     void Start()
     {
 
-        gameManager = Camera.mainCamera.GetComponent<GameManager>() as GameManager;
+        gameManager = Camera.mainCamera.GetComponent<GameManager>();
         //获取管理
         Mipay = GameObject.Find("AdsManager").GetComponent<MiPayControler>();
         //获取音源

@@ -257,11 +257,11 @@ public class UISkillCooling : MonoBehaviour {
 			// selected-skill highlight from coming back until the button is shown again.
 			if(skillindex != 0 && skillindex == playingGUI.SkillType&&preVisible==false)
 			{
-				((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+				AnimationButton.renderer.enabled = true;
 			}
 			else
 			{
-				((SkeletonAnimation)AnimationButton).renderer.enabled = false;
+				AnimationButton.renderer.enabled = false;
 			}
 			// When isShowSkill is true, the highlight is switched off, which also clears the
 			// selected-skill highlight set just above.
@@ -270,75 +270,75 @@ public class UISkillCooling : MonoBehaviour {
 				if(GUIControler.GameSelectLevel==01&&skillindex==0&&
 				   ScriptGlobleDate.Script_LocalSystemVariates[0]>=1&&ScriptGlobleDate.Script_LocalSystemVariates[0]<=3)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 				if(GUIControler.GameSelectLevel==01&&skillindex==1&&ScriptGlobleDate.Script_LocalSystemVariates[0]==6)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 				if(GUIControler.GameSelectLevel==01&&skillindex==1&&ScriptGlobleDate.Script_LocalSystemVariates[0]>=11)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 				if(GUIControler.GameSelectLevel==01&&skillindex==2&&ScriptGlobleDate.Script_LocalSystemVariates[0]>=11)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 				if(GUIControler.GameSelectLevel==2&&skillindex==2&&ScriptGlobleDate.Script_LocalSystemVariates[0]==14)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 				
 				if(GUIControler.GameSelectLevel==2&&skillindex==6&&ScriptGlobleDate.Script_LocalSystemVariates[0]==17)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 				
 				if(GUIControler.GameSelectLevel==6&&skillindex==4&&ScriptGlobleDate.Script_LocalSystemVariates[0]==3)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 				
 				if(GUIControler.GameSelectLevel==7&&skillindex==7&&ScriptGlobleDate.Script_LocalSystemVariates[0]<=3)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 				if(GUIControler.GameSelectLevel==8&&skillindex==5&&ScriptGlobleDate.Script_LocalSystemVariates[0]==3)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 				if(GUIControler.GameSelectLevel==9&&skillindex==8&&ScriptGlobleDate.Script_LocalSystemVariates[0]==2)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 				
 				if(GUIControler.GameSelectLevel==11&&skillindex==4&&ScriptGlobleDate.Script_LocalSystemVariates[0]==2)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 				
 				if(GUIControler.GameSelectLevel==12&&skillindex==8&&ScriptGlobleDate.Script_LocalSystemVariates[0]==1)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 				
 				if(GUIControler.GameSelectLevel==13&&skillindex==6&&ScriptGlobleDate.Script_LocalSystemVariates[0]==1)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 				
 				if(GUIControler.GameSelectLevel==14&&skillindex==5&&ScriptGlobleDate.Script_LocalSystemVariates[0]==4)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 				
 				if(GUIControler.GameSelectLevel==17&&skillindex==2&&ScriptGlobleDate.Script_LocalSystemVariates[0]==1)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 				if(GUIControler.GameSelectLevel==25&&skillindex==7&&ScriptGlobleDate.Script_LocalSystemVariates[0]==2)
 				{
-					((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+					AnimationButton.renderer.enabled = true;
 				}
 			}
 			else{
@@ -368,11 +368,11 @@ public class UISkillCooling : MonoBehaviour {
 		{
 			if(AnimationMoney != null && AnimationMoney.skeletonAnimation != null)
 			{
-				((SkeletonAnimation)AnimationMoney.skeletonAnimation).renderer.enabled = false;
+				AnimationMoney.skeletonAnimation.renderer.enabled = false;
 			}
-			if(((SkeletonAnimation)AnimationButton).renderer.enabled)
+			if(AnimationButton.renderer.enabled)
 			{
-				((SkeletonAnimation)AnimationButton).renderer.enabled = false;
+				AnimationButton.renderer.enabled = false;
 				preVisible = true;
 			}
 		}
@@ -380,11 +380,11 @@ public class UISkillCooling : MonoBehaviour {
 		{
 			if(AnimationMoney != null && AnimationMoney.skeletonAnimation != null)
 			{
-				((SkeletonAnimation)AnimationMoney.skeletonAnimation).renderer.enabled = true;
+				AnimationMoney.skeletonAnimation.renderer.enabled = true;
 			}
 			if(preVisible)
 			{
-				((SkeletonAnimation)AnimationButton).renderer.enabled = true;
+				AnimationButton.renderer.enabled = true;
 				preVisible = false;
 			}
 		}

@@ -29,8 +29,7 @@ public class DialogText : MonoBehaviour {
         {
             if (this.Tasklabel == null)
             {
-                UIButtonMessage component = this.Button_yes.gameObject.transform.parent.gameObject.GetComponent<UIButtonMessage>();
-                component.SetCanOnClick(false);
+                this.Button_yes.gameObject.transform.parent.gameObject.GetComponent<UIButtonMessage>().SetCanOnClick(false);
                 this.Button_yes.gameObject.active = false;
                 this.Button_no.spriteName = "dialogyes-1";
                 this.Button_no_sprite.normalSprite = "dialogyes-1";

@@ -43,10 +43,8 @@ public class DrawEnemyHP : MonoBehaviour {
 		// Dead or hidden enemies get no bar.
 		if (enemyai.curHp > 0 && Cobject.renderer.enabled)
 		{
-			float temp = Cobject.collider.bounds.size.y;
-			float scaleY = Cobject.transform.localScale.y;
 			// Bar height above the pivot is collider height times local Y scale.
-			this.npcHeight = temp * scaleY;
+			this.npcHeight = Cobject.collider.bounds.size.y * Cobject.transform.localScale.y;
 			this.worldPosition.x = Cobject.transform.position.x;
 			this.worldPosition.y = Cobject.transform.position.y + this.npcHeight;
 			this.worldPosition.z = Cobject.transform.position.z;

@@ -556,21 +556,18 @@ public class GameOver : MonoBehaviour
         int result = 0;
         if (GameOver.GameTime >= 10f)
         {
-            GameObject[] array = GameObject.FindGameObjectsWithTag("Player");
-            GameObject[] array2 = array;
-            for (int i = 0; i < array2.Length; i++)
+            foreach (GameObject unit in GameObject.FindGameObjectsWithTag("Player"))
             {
-                GameObject gameObject = array2[i];
-                EnemyAI component = gameObject.GetComponent<EnemyAI>();
-                if (component.froceID == 0)
+                EnemyAI enemyscript = unit.GetComponent<EnemyAI>();
+                if (enemyscript.froceID == 0)
                 {
-                    if (component.AllEnemyID == AllEnemyID)
+                    if (enemyscript.AllEnemyID == AllEnemyID)
                     {
-                        if (!component.isTrap)
+                        if (!enemyscript.isTrap)
                         {
-                            if (component.EnemyID == 0 || component.EnemyID == 1 || component.EnemyID == 2 || component.EnemyID == 3 || component.EnemyID == 4)
+                            if (enemyscript.EnemyID == 0 || enemyscript.EnemyID == 1 || enemyscript.EnemyID == 2 || enemyscript.EnemyID == 3 || enemyscript.EnemyID == 4)
                             {
-                                if (component.curHp > 0)
+                                if (enemyscript.curHp > 0)
                                 {
                                     result++;
                                 }
@@ -593,32 +590,29 @@ public class GameOver : MonoBehaviour
     private void GameObjectShowPass(bool isWin)
     {
         GameRunUI.SetActiveRecursively(false);
-        GameObject[] array = GameObject.FindGameObjectsWithTag("Player");
-        GameObject[] array2 = array;
-        for (int i = 0; i < array2.Length; i++)
+        foreach (GameObject unit in GameObject.FindGameObjectsWithTag("Player"))
         {
-            GameObject gameObject = array2[i];
-            EnemyAI component = gameObject.GetComponent<EnemyAI>();
-            if (component.EnemyID != 6)
+            EnemyAI enemyscript = unit.GetComponent<EnemyAI>();
+            if (enemyscript.EnemyID != 6)
             {
                 if (isWin)
                 {
-                    if (component.froceID == 0)
+                    if (enemyscript.froceID == 0)
                     {
-                        component.setWin();
+                        enemyscript.setWin();
                     }
                     else
                     {
-                        component.setFail();
+                        enemyscript.setFail();
                     }
                 }
-                else if (component.froceID == 0)
+                else if (enemyscript.froceID == 0)
                 {
-                    component.setFail();
+                    enemyscript.setFail();
                 }
                 else
                 {
-                    component.setWin();
+                    enemyscript.setWin();
                 }
             }
         }

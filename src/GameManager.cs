@@ -61,9 +61,9 @@ public class GameManager : MonoBehaviour
             return;
         }
         isGameDialog = true;
-        GameObject BUttonObj = NUIManager.ShowSureDialog();
-        DialogText BUTTONSCRIPT = BUttonObj.GetComponent<DialogText>();
-        BUTTONSCRIPT.textlabel.text = "是否返回主菜单？";
+        GameObject dialogObj = NUIManager.ShowSureDialog();
+        DialogText dialog = dialogObj.GetComponent<DialogText>();
+        dialog.textlabel.text = "是否返回主菜单？";
     }
 
     /// <summary>
@@ -92,12 +92,12 @@ public class GameManager : MonoBehaviour
         }
         isGameDialog = true;
         isGamePause = true;
-        GameObject BUttonObj = NUIManager.ShowSureDialog();
-        DialogText BUTTONSCRIPT = BUttonObj.GetComponent<DialogText>();
-        BUTTONSCRIPT.textlabel.text = showtext;
-        BUTTONSCRIPT.functionName = functionName;
-        BUTTONSCRIPT.target = this.gameObject;
-        BUTTONSCRIPT.DilaTextType = -1;
+        GameObject dialogObj = NUIManager.ShowSureDialog();
+        DialogText dialog = dialogObj.GetComponent<DialogText>();
+        dialog.textlabel.text = showtext;
+        dialog.functionName = functionName;
+        dialog.target = this.gameObject;
+        dialog.DilaTextType = -1;
     }
 
     public void ShowSkill()

@@ -182,10 +182,10 @@ public class GamePassControler : MonoBehaviour
         this.Enemykill.text = GameOver.enemykill.ToString();
         this.GoldNum.text = GameOver.GetCrystal.ToString();
         //添加文本格式  游戏时长
-        int mintue = ((int)GameOver.GameTime);
-        int min = mintue / 60;
-        int sec = mintue % 60;
-        this.GameTime.text = (CTools.getNumString(min.ToString(), 2)) + ":" + (CTools.getNumString(sec.ToString(), 2)) + "S";
+        int seconds = (int)GameOver.GameTime;
+        int min = seconds / 60;
+        int sec = seconds % 60;
+        this.GameTime.text = CTools.getNumString(min.ToString(), 2) + ":" + CTools.getNumString(sec.ToString(), 2) + "S";
         //设置金币信息
         GlobalGameDate.H += GameOver.GetCrystal;
         // Only challenge levels (31 and above) raise the challenge score for the AI level that was

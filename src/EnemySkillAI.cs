@@ -1312,9 +1312,9 @@ public class EnemySkillAI : MonoBehaviour {
 				StartSkillTime1 =0 ;
 				// Human heal is aimed at the most wounded living computer unit that is not more
 				// than 600 to the right of the computer's front-line unit.
-				if(skillunlock[2]!=-1)
+				if(skillunlock[Human_SKILL1]!=-1)
 				{
-					if(castleAI.playerMp >= skillMakePrice[2])
+					if(castleAI.playerMp >= skillMakePrice[Human_SKILL1])
 					{
 						GameObject _target = GetFarEnemy();
 						if(_target!=null){
@@ -1346,7 +1346,7 @@ public class EnemySkillAI : MonoBehaviour {
 								GameObject mod = null;
 								mod = (GameObject)Instantiate(init.HumanPrefab[5]);
 								mod.transform.position = enemy_t.gameObject.transform.position;
-								castleAI.playerMp -= skillMakePrice[2];
+								castleAI.playerMp -= skillMakePrice[Human_SKILL1];
 								PlayerSkillAI play_skill = mod.GetComponent<PlayerSkillAI>();
 								play_skill.AttackTarget = enemy_t.gameObject;
 								play_skill.SkillIndex = 0;
@@ -1359,9 +1359,9 @@ public class EnemySkillAI : MonoBehaviour {
 			// has more than half its health. It prefers higher current health.
 			if (StartSkillTime2 >= SetSkill2Time){
 				StartSkillTime2 =0 ;
-				if(skillunlock[3]!=-1)
+				if(skillunlock[Human_SKILL2]!=-1)
 				{
-					if(castleAI.playerMp >= skillMakePrice[3])
+					if(castleAI.playerMp >= skillMakePrice[Human_SKILL2])
 					{
 						GameObject _target = GetFarEnemy();
 						if(_target!=null){
@@ -1391,7 +1391,7 @@ public class EnemySkillAI : MonoBehaviour {
 								GameObject mod = null;
 								mod = (GameObject)Instantiate(init.HumanPrefab[6]);
 								mod.transform.position = enemy_t.gameObject.transform.position;
-								castleAI.playerMp -= skillMakePrice[3];
+								castleAI.playerMp -= skillMakePrice[Human_SKILL2];
 								PlayerSkillAI play_skill = mod.GetComponent<PlayerSkillAI>();
 								play_skill.AttackTarget = enemy_t.gameObject;
 								play_skill.SkillIndex = 1;
@@ -1404,9 +1404,9 @@ public class EnemySkillAI : MonoBehaviour {
 			// behind the computer's front line. It lands 150 left of the front unit.
 			if (StartSkillTime3 >= SetSkill3Time){
 				StartSkillTime3 =0 ;
-				if(skillunlock[8]!=-1)
+				if(skillunlock[Human_SKILL3]!=-1)
 				{
-					if(castleAI.playerMp >= skillMakePrice[8])
+					if(castleAI.playerMp >= skillMakePrice[Human_SKILL3])
 					{
 						GameObject _target = GetFarEnemy();
 						if(_target!=null){
@@ -1433,7 +1433,7 @@ public class EnemySkillAI : MonoBehaviour {
 								// A z of 1 is passed explicitly here, while the other skills keep
 								// the prefab's z.
 								mod.transform.position = CTools.getVector3(_target.transform.position.x - 150, _target.transform.position.y,1);
-								castleAI.playerMp -= skillMakePrice[8];
+								castleAI.playerMp -= skillMakePrice[Human_SKILL3];
 								PlayerSkillAI play_skill = mod.GetComponent<PlayerSkillAI>();
 								play_skill.SkillIndex = 2;
 								play_skill.froceId = 1;
@@ -1626,51 +1626,51 @@ public class EnemySkillAI : MonoBehaviour {
 		// an if/else chain, so at most one upgrade is bought per frame, and an earlier unbought
 		// upgrade blocks the later ones.
 		case 0:
-			if(GameTime >= 600 && skillunlock[9] == 1 && skillPrice[9] <= castleAI.playerGolds)
+			if(GameTime >= 600 && skillunlock[Human_PassiveSkill1] == 1 && skillPrice[Human_PassiveSkill1] <= castleAI.playerGolds)
 			{
 				castleAI.CastleHumanSkill1 = true;
-				skillunlock[9] = 2;
-				now_time[9] = max_time[9];
-				castleAI.playerGolds -= skillPrice[9];
+				skillunlock[Human_PassiveSkill1] = 2;
+				now_time[Human_PassiveSkill1] = max_time[Human_PassiveSkill1];
+				castleAI.playerGolds -= skillPrice[Human_PassiveSkill1];
 			}
 			break;;
 		case 1:
-			if(GameTime >= 600 && skillunlock[9] == 1){
-				if(skillPrice[9] <= castleAI.playerGolds){
+			if(GameTime >= 600 && skillunlock[Human_PassiveSkill1] == 1){
+				if(skillPrice[Human_PassiveSkill1] <= castleAI.playerGolds){
 					castleAI.CastleHumanSkill1 = true;
-					skillunlock[9] = 2;
-					now_time[9] = max_time[9];
-					castleAI.playerGolds -= skillPrice[9];
+					skillunlock[Human_PassiveSkill1] = 2;
+					now_time[Human_PassiveSkill1] = max_time[Human_PassiveSkill1];
+					castleAI.playerGolds -= skillPrice[Human_PassiveSkill1];
 				}
-			}else if(GameTime >= 900 && skillunlock[10] == 1 && skillPrice[10] <= castleAI.playerGolds)
+			}else if(GameTime >= 900 && skillunlock[Human_PassiveSkill2] == 1 && skillPrice[Human_PassiveSkill2] <= castleAI.playerGolds)
 			{
 				castleAI.CastleHumanSkill2 = true;
-				skillunlock[10] = 2;
-				now_time[10] = max_time[10];
-				castleAI.playerGolds -= skillPrice[10];
+				skillunlock[Human_PassiveSkill2] = 2;
+				now_time[Human_PassiveSkill2] = max_time[Human_PassiveSkill2];
+				castleAI.playerGolds -= skillPrice[Human_PassiveSkill2];
 			}
 			break;;
 		case 2:
-			if(GameTime >= 30 && skillunlock[9] == 1){
-				if(skillPrice[9] <= castleAI.playerGolds){
+			if(GameTime >= 30 && skillunlock[Human_PassiveSkill1] == 1){
+				if(skillPrice[Human_PassiveSkill1] <= castleAI.playerGolds){
 					castleAI.CastleHumanSkill1 = true;
-					skillunlock[9] = 2;
-					now_time[9] = max_time[9];
-					castleAI.playerGolds -= skillPrice[9];
+					skillunlock[Human_PassiveSkill1] = 2;
+					now_time[Human_PassiveSkill1] = max_time[Human_PassiveSkill1];
+					castleAI.playerGolds -= skillPrice[Human_PassiveSkill1];
 				}
-			}else if(GameTime >= 60 && skillunlock[10] == 1){
-				if(skillPrice[10] <= castleAI.playerGolds){
+			}else if(GameTime >= 60 && skillunlock[Human_PassiveSkill2] == 1){
+				if(skillPrice[Human_PassiveSkill2] <= castleAI.playerGolds){
 					castleAI.CastleHumanSkill2 = true;
-					skillunlock[10] = 2;
-					now_time[10] = max_time[10];
-					castleAI.playerGolds -= skillPrice[10];
+					skillunlock[Human_PassiveSkill2] = 2;
+					now_time[Human_PassiveSkill2] = max_time[Human_PassiveSkill2];
+					castleAI.playerGolds -= skillPrice[Human_PassiveSkill2];
 				}
-			}else if(GameTime >= 90 && skillunlock[11] == 1 && skillPrice[11] <= castleAI.playerGolds)
+			}else if(GameTime >= 90 && skillunlock[Human_PassiveSkill3] == 1 && skillPrice[Human_PassiveSkill3] <= castleAI.playerGolds)
 			{
 				castleAI.CastleHumanSkill3 = true;
-				skillunlock[11] = 2;
-				now_time[11] = max_time[11];
-				castleAI.playerGolds -= skillPrice[11];
+				skillunlock[Human_PassiveSkill3] = 2;
+				now_time[Human_PassiveSkill3] = max_time[Human_PassiveSkill3];
+				castleAI.playerGolds -= skillPrice[Human_PassiveSkill3];
 			}
 			break;;
 		}
@@ -1680,14 +1680,14 @@ public class EnemySkillAI : MonoBehaviour {
 			case 0:
 				// The choice is re-rolled when peasants are capped or hidden. Building a peasant
 				// still checks the cap, so a re-roll in the same frame cannot exceed 10.
-				if(init.EnemypeasantNum == 10 || skillunlock[0] == -1){
+				if(init.EnemypeasantNum == 10 || skillunlock[Human_Peasant] == -1){
 					AutoCreateStype();
 				}
-				if(skillunlock[0]!=-1)
+				if(skillunlock[Human_Peasant]!=-1)
 				{
 					if(init.EnemypeasantNum<10)
 					{
-						if(now_time[0] == 0 && skillMakePrice[0] <= castleAI.playerGolds)
+						if(now_time[Human_Peasant] == 0 && skillMakePrice[Human_Peasant] <= castleAI.playerGolds)
 						{
 							GameObject mod;
 							EnemyAI enemyAI;
@@ -1705,30 +1705,30 @@ public class EnemySkillAI : MonoBehaviour {
 							setpath[2] = init.endpath;
 							GameOver.enemyProduce ++;
 							mod.SendMessage("changepath",setpath);
-							now_time[0] = max_maketime[0];
-							castleAI.playerGolds -= skillMakePrice[0];
+							now_time[Human_Peasant] = max_maketime[Human_Peasant];
+							castleAI.playerGolds -= skillMakePrice[Human_Peasant];
 							AutoCreateStype();
 						}
 					}
 				}
 				break;
 			case 1:
-				if(skillunlock[1] == -1){
+				if(skillunlock[Human_NearEnemy] == -1){
 					AutoCreateStype();
-				}else if(CurStage==3 && skillPrice[1] > castleAI.playerGolds){
+				}else if(CurStage==3 && skillPrice[Human_NearEnemy] > castleAI.playerGolds){
 					AutoCreateStype();
 				}
-				if(skillunlock[1]!=-1)
+				if(skillunlock[Human_NearEnemy]!=-1)
 				{
 					// The first visit buys the unit type and starts research. Units are built only
 					// after TimeControl marks the slot 3 and the build cooldown is back at 0.
-					if(skillunlock[1] == 1 && now_time[1] == 0  && skillPrice[1] <= castleAI.playerGolds)
+					if(skillunlock[Human_NearEnemy] == 1 && now_time[Human_NearEnemy] == 0  && skillPrice[Human_NearEnemy] <= castleAI.playerGolds)
 					{
-						skillunlock[1] = 2;
-						now_time[1] = max_time[1];
-						castleAI.playerGolds -= skillPrice[1];
+						skillunlock[Human_NearEnemy] = 2;
+						now_time[Human_NearEnemy] = max_time[Human_NearEnemy];
+						castleAI.playerGolds -= skillPrice[Human_NearEnemy];
 						AutoCreateStype();
-					}else if(skillunlock[1] == 3 && now_time[1] == 0 && skillMakePrice[1] <= castleAI.playerGolds)
+					}else if(skillunlock[Human_NearEnemy] == 3 && now_time[Human_NearEnemy] == 0 && skillMakePrice[Human_NearEnemy] <= castleAI.playerGolds)
 					{
 						GameObject mod;
 						EnemyAI enemyAI;
@@ -1747,28 +1747,28 @@ public class EnemySkillAI : MonoBehaviour {
 						GameOver.enemyProduce ++;
 						mod.SendMessage("changepath",setpath);
 						init.EnemyNearNum ++;
-						now_time[1] = max_maketime[1];
-						castleAI.playerGolds -= skillMakePrice[1];
+						now_time[Human_NearEnemy] = max_maketime[Human_NearEnemy];
+						castleAI.playerGolds -= skillMakePrice[Human_NearEnemy];
 						AutoCreateStype();
 						StartSkill = true;
 					}
 				}
 				break;
 			case 2:		
-				if(skillunlock[6] == -1){
+				if(skillunlock[Human_LongEnemy] == -1){
 					AutoCreateStype();
-				}else if(CurStage==3 && skillPrice[6] > castleAI.playerGolds){
+				}else if(CurStage==3 && skillPrice[Human_LongEnemy] > castleAI.playerGolds){
 					AutoCreateStype();
 				}
-				if(skillunlock[6]!=-1)
+				if(skillunlock[Human_LongEnemy]!=-1)
 				{
-					if(skillunlock[6] == 1 && now_time[6] == 0 && skillPrice[6] <= castleAI.playerGolds)
+					if(skillunlock[Human_LongEnemy] == 1 && now_time[Human_LongEnemy] == 0 && skillPrice[Human_LongEnemy] <= castleAI.playerGolds)
 					{
-						skillunlock[6] = 2;
-						now_time[6] = max_time[6];
-						castleAI.playerGolds -= skillPrice[6];
+						skillunlock[Human_LongEnemy] = 2;
+						now_time[Human_LongEnemy] = max_time[Human_LongEnemy];
+						castleAI.playerGolds -= skillPrice[Human_LongEnemy];
 						AutoCreateStype();
-					}else if(skillunlock[6] == 3 && now_time[6] == 0 && skillMakePrice[6] <= castleAI.playerGolds)
+					}else if(skillunlock[Human_LongEnemy] == 3 && now_time[Human_LongEnemy] == 0 && skillMakePrice[Human_LongEnemy] <= castleAI.playerGolds)
 					{
 						GameObject mod;
 						EnemyAI enemyAI;
@@ -1787,8 +1787,8 @@ public class EnemySkillAI : MonoBehaviour {
 						GameOver.enemyProduce ++;
 						mod.SendMessage("changepath",setpath);
 						init.EnemyFarNum ++;
-						now_time[6] = max_maketime[6];
-						castleAI.playerGolds -= skillMakePrice[6];
+						now_time[Human_LongEnemy] = max_maketime[Human_LongEnemy];
+						castleAI.playerGolds -= skillMakePrice[Human_LongEnemy];
 						AutoCreateStype();
 						StartSkill = true;
 					}
@@ -1796,16 +1796,16 @@ public class EnemySkillAI : MonoBehaviour {
 				break;
 			
 			case 3:
-				if(skillunlock[4] < 1 || (CurStage==3 && skillPrice[4] > castleAI.playerGolds)){
+				if(skillunlock[Human_Paladin] < 1 || (CurStage==3 && skillPrice[Human_Paladin] > castleAI.playerGolds)){
 					AutoCreateStype();
 				}
-				if(skillunlock[4] == 1  && now_time[4] == 0 && skillPrice[4] <= castleAI.playerGolds)
+				if(skillunlock[Human_Paladin] == 1  && now_time[Human_Paladin] == 0 && skillPrice[Human_Paladin] <= castleAI.playerGolds)
 				{
-					skillunlock[4] = 2;
-					now_time[4] = max_time[4];
-					castleAI.playerGolds -= skillPrice[4];
+					skillunlock[Human_Paladin] = 2;
+					now_time[Human_Paladin] = max_time[Human_Paladin];
+					castleAI.playerGolds -= skillPrice[Human_Paladin];
 					AutoCreateStype();
-				}else if (skillunlock[4] == 3 && now_time[4] == 0 && skillMakePrice[4] <= castleAI.playerGolds)
+				}else if (skillunlock[Human_Paladin] == 3 && now_time[Human_Paladin] == 0 && skillMakePrice[Human_Paladin] <= castleAI.playerGolds)
 				{
 					GameObject mod;
 					EnemyAI enemyAI;
@@ -1824,22 +1824,22 @@ public class EnemySkillAI : MonoBehaviour {
 					GameOver.enemyProduce ++;
 					mod.SendMessage("changepath",setpath);
 					init.EnemyAssistNum ++;
-					now_time[4] = max_maketime[4];
-					castleAI.playerGolds -= skillMakePrice[4];
+					now_time[Human_Paladin] = max_maketime[Human_Paladin];
+					castleAI.playerGolds -= skillMakePrice[Human_Paladin];
 					AutoCreateStype();
 				}
 				break;
 			case 4:
-				if(skillunlock[5] < 1 || (CurStage==3 && skillPrice[5] > castleAI.playerGolds)){
+				if(skillunlock[Human_Chariot] < 1 || (CurStage==3 && skillPrice[Human_Chariot] > castleAI.playerGolds)){
 					AutoCreateStype();
 				}
-				if(skillunlock[5] == 1  && now_time[5] == 0  && skillPrice[5] <= castleAI.playerGolds)
+				if(skillunlock[Human_Chariot] == 1  && now_time[Human_Chariot] == 0  && skillPrice[Human_Chariot] <= castleAI.playerGolds)
 				{
-					skillunlock[5] = 2;
-					now_time[5] = max_time[5];
-					castleAI.playerGolds -= skillPrice[5];
+					skillunlock[Human_Chariot] = 2;
+					now_time[Human_Chariot] = max_time[Human_Chariot];
+					castleAI.playerGolds -= skillPrice[Human_Chariot];
 					AutoCreateStype();
-				}else if (skillunlock[5] == 3  && now_time[5] == 0 && skillMakePrice[5] <= castleAI.playerGolds)
+				}else if (skillunlock[Human_Chariot] == 3  && now_time[Human_Chariot] == 0 && skillMakePrice[Human_Chariot] <= castleAI.playerGolds)
 				{
 					GameObject mod;
 					EnemyAI enemyAI;
@@ -1858,22 +1858,22 @@ public class EnemySkillAI : MonoBehaviour {
 					GameOver.enemyProduce ++;
 					mod.SendMessage("changepath",setpath);
 					init.EnemyLargeNum ++;
-					now_time[5] = max_maketime[5];
-					castleAI.playerGolds -= skillMakePrice[5];
+					now_time[Human_Chariot] = max_maketime[Human_Chariot];
+					castleAI.playerGolds -= skillMakePrice[Human_Chariot];
 					AutoCreateStype();
 				}
 				break;
 			case 5:
-				if(skillunlock[7] < 1){
+				if(skillunlock[Human_Tower] < 1){
 					AutoCreateStype();
 				}
-				if(skillunlock[7]== 1 && now_time[7] == 0  && skillPrice[7] <= castleAI.playerGolds)
+				if(skillunlock[Human_Tower]== 1 && now_time[Human_Tower] == 0  && skillPrice[Human_Tower] <= castleAI.playerGolds)
 				{
-					skillunlock[7] = 2;
-					now_time[7] = max_time[7];
-					castleAI.playerGolds -= skillPrice[7];
+					skillunlock[Human_Tower] = 2;
+					now_time[Human_Tower] = max_time[Human_Tower];
+					castleAI.playerGolds -= skillPrice[Human_Tower];
 					AutoCreateStype();
-				}else if(skillunlock[7] == 3 && now_time[7] == 0 && skillMakePrice[7] <= castleAI.playerGolds)
+				}else if(skillunlock[Human_Tower] == 3 && now_time[Human_Tower] == 0 && skillMakePrice[Human_Tower] <= castleAI.playerGolds)
 				{
 					// The tower cooldown and gold are only charged when a slot was actually
 					// filled. The type is re-rolled either way.
@@ -1881,8 +1881,8 @@ public class EnemySkillAI : MonoBehaviour {
 					{
 						GameOver.enemyProduce ++;
 						init.EnemyTowerNum ++;
-						now_time[7] = max_maketime[7];
-						castleAI.playerGolds -= skillMakePrice[7];
+						now_time[Human_Tower] = max_maketime[Human_Tower];
+						castleAI.playerGolds -= skillMakePrice[Human_Tower];
 					}
 					AutoCreateStype();
 				}
@@ -1901,9 +1901,9 @@ public class EnemySkillAI : MonoBehaviour {
 			StartSkillTime3 += Time.deltaTime;
 			if (StartSkillTime1 >= SetSkill1Time){
 				StartSkillTime1 =0 ;
-				if(skillunlock[3]!=-1)
+				if(skillunlock[Elves_SkillInvincible]!=-1)
 				{
-					if(castleAI.playerMp >= skillMakePrice[3])
+					if(castleAI.playerMp >= skillMakePrice[Elves_SkillInvincible])
 					{
 						GameObject _target = GetFarEnemy();
 						if(_target!=null){
@@ -1933,7 +1933,7 @@ public class EnemySkillAI : MonoBehaviour {
 								GameObject mod = null;
 								mod = (GameObject)Instantiate(init.ElvesPrefab[5]);
 								mod.transform.position = enemy_t.gameObject.transform.position;
-								castleAI.playerMp -= skillMakePrice[3];
+								castleAI.playerMp -= skillMakePrice[Elves_SkillInvincible];
 								PlayerSkillAI play_skill = mod.GetComponent<PlayerSkillAI>();
 								play_skill.AttackTarget = enemy_t.gameObject;
 								play_skill.SkillIndex = 3;
@@ -1944,9 +1944,9 @@ public class EnemySkillAI : MonoBehaviour {
 			}
 			if (StartSkillTime2 >= SetSkill2Time){
 				StartSkillTime2 =0 ;
-				if(skillunlock[5]!=-1)
+				if(skillunlock[Elves_SkillCopy]!=-1)
 				{
-					if(castleAI.playerMp >= skillMakePrice[5])
+					if(castleAI.playerMp >= skillMakePrice[Elves_SkillCopy])
 					{
 						GameObject _target = GetFarEnemy();
 						if(_target!=null){
@@ -1976,7 +1976,7 @@ public class EnemySkillAI : MonoBehaviour {
 								GameObject mod = null;
 								mod = (GameObject)Instantiate(init.ElvesPrefab[6]);
 								mod.transform.position = enemy_t.gameObject.transform.position;
-								castleAI.playerMp -= skillMakePrice[5];
+								castleAI.playerMp -= skillMakePrice[Elves_SkillCopy];
 								PlayerSkillAI play_skill = mod.GetComponent<PlayerSkillAI>();
 								play_skill.AttackTarget = enemy_t.gameObject;
 								play_skill.SkillIndex = 4;
@@ -1987,9 +1987,9 @@ public class EnemySkillAI : MonoBehaviour {
 			}
 			if (StartSkillTime3 >= SetSkill3Time){
 				StartSkillTime3 =0 ;
-				if(skillunlock[2]!=-1)
+				if(skillunlock[Elves_SkillArrows]!=-1)
 				{
-					if(castleAI.playerMp >= skillMakePrice[2])
+					if(castleAI.playerMp >= skillMakePrice[Elves_SkillArrows])
 					{
 						GameObject _target = GetFarEnemy();
 						if(_target!=null){
@@ -2014,7 +2014,7 @@ public class EnemySkillAI : MonoBehaviour {
 								GameObject mod = null;
 								mod = (GameObject)Instantiate(init.ElvesPrefab[8]);
 								mod.transform.position = CTools.getVector3(_target.transform.position.x - 150, _target.transform.position.y,1);
-								castleAI.playerMp -= skillMakePrice[2];
+								castleAI.playerMp -= skillMakePrice[Elves_SkillArrows];
 								PlayerSkillAI play_skill = mod.GetComponent<PlayerSkillAI>();
 								play_skill.SkillIndex = 6;
 								play_skill.froceId = 1;
@@ -2034,14 +2034,14 @@ public class EnemySkillAI : MonoBehaviour {
 	{
 		switch (CreateStype){
 			case 0:
-				if(init.EnemypeasantNum == 10 || skillunlock[0] == -1){
+				if(init.EnemypeasantNum == 10 || skillunlock[Elves_Peasant] == -1){
 					AutoCreateStype();
 				}
-				if(skillunlock[0]!=-1)
+				if(skillunlock[Elves_Peasant]!=-1)
 				{
 					if(init.EnemypeasantNum<10)
 					{
-						if(now_time[0] == 0  && skillMakePrice[0] <= castleAI.playerGolds)
+						if(now_time[Elves_Peasant] == 0  && skillMakePrice[Elves_Peasant] <= castleAI.playerGolds)
 						{
 							GameObject mod;
 							EnemyAI enemyAI;
@@ -2059,24 +2059,24 @@ public class EnemySkillAI : MonoBehaviour {
 							setpath[2] = init.endpath;
 							GameOver.enemyProduce ++;
 							mod.SendMessage("changepath",setpath);
-							now_time[0] = max_maketime[0];
-							castleAI.playerGolds -= skillMakePrice[0];
+							now_time[Elves_Peasant] = max_maketime[Elves_Peasant];
+							castleAI.playerGolds -= skillMakePrice[Elves_Peasant];
 							AutoCreateStype();
 						}
 					}
 				}
 				break;
 			case 1:
-				if(skillunlock[1]==-1){
+				if(skillunlock[Elves_NearEnemy]==-1){
 					AutoCreateStype();
 				}
-				if(skillunlock[1]==1  && now_time[1] == 0  && skillPrice[1] <= castleAI.playerGolds)
+				if(skillunlock[Elves_NearEnemy]==1  && now_time[Elves_NearEnemy] == 0  && skillPrice[Elves_NearEnemy] <= castleAI.playerGolds)
 				{
-					skillunlock[1] = 2;
-					now_time[1] = max_time[1];
-					castleAI.playerGolds -= skillPrice[1];
+					skillunlock[Elves_NearEnemy] = 2;
+					now_time[Elves_NearEnemy] = max_time[Elves_NearEnemy];
+					castleAI.playerGolds -= skillPrice[Elves_NearEnemy];
 					AutoCreateStype();
-				}else if(skillunlock[1]==3  && now_time[1] == 0 && skillMakePrice[1] <= castleAI.playerGolds)
+				}else if(skillunlock[Elves_NearEnemy]==3  && now_time[Elves_NearEnemy] == 0 && skillMakePrice[Elves_NearEnemy] <= castleAI.playerGolds)
 				{
 					GameObject mod;
 					EnemyAI enemyAI;
@@ -2095,23 +2095,23 @@ public class EnemySkillAI : MonoBehaviour {
 					GameOver.enemyProduce ++;
 					mod.SendMessage("changepath",setpath);
 					init.EnemyNearNum ++;
-					now_time[1] = max_maketime[1];
-					castleAI.playerGolds -= skillMakePrice[1];
+					now_time[Elves_NearEnemy] = max_maketime[Elves_NearEnemy];
+					castleAI.playerGolds -= skillMakePrice[Elves_NearEnemy];
 					AutoCreateStype();
 					StartSkill = true;
 				}				
 				break;
 				case 2:
-				if(skillunlock[4]==-1){
+				if(skillunlock[Elves_LongEnemy]==-1){
 					AutoCreateStype();
 				}
-				if(skillunlock[4] == 1   && now_time[4] == 0 && skillPrice[4] <= castleAI.playerGolds)
+				if(skillunlock[Elves_LongEnemy] == 1   && now_time[Elves_LongEnemy] == 0 && skillPrice[Elves_LongEnemy] <= castleAI.playerGolds)
 				{
-					skillunlock[4] = 2;
-					now_time[4] = max_time[4];
-					castleAI.playerGolds -= skillPrice[4];
+					skillunlock[Elves_LongEnemy] = 2;
+					now_time[Elves_LongEnemy] = max_time[Elves_LongEnemy];
+					castleAI.playerGolds -= skillPrice[Elves_LongEnemy];
 					AutoCreateStype();
-				}else if (skillunlock[4] == 3  && now_time[4] == 0 && skillMakePrice[4] <= castleAI.playerGolds)
+				}else if (skillunlock[Elves_LongEnemy] == 3  && now_time[Elves_LongEnemy] == 0 && skillMakePrice[Elves_LongEnemy] <= castleAI.playerGolds)
 				{
 					GameObject mod;
 					EnemyAI enemyAI;
@@ -2130,23 +2130,23 @@ public class EnemySkillAI : MonoBehaviour {
 					GameOver.enemyProduce ++;
 					mod.SendMessage("changepath",setpath);
 					init.EnemyFarNum ++;
-					now_time[4] = max_maketime[4];
-					castleAI.playerGolds -= skillMakePrice[4];
+					now_time[Elves_LongEnemy] = max_maketime[Elves_LongEnemy];
+					castleAI.playerGolds -= skillMakePrice[Elves_LongEnemy];
 					AutoCreateStype();
 					StartSkill = true;
 				}				
 				break;
 				case 3:
-				if(skillunlock[7] < 1){
+				if(skillunlock[Elves_Druid] < 1){
 					AutoCreateStype();
 				}
-				if(skillunlock[7] == 1  && now_time[7] == 0 && skillPrice[7] <= castleAI.playerGolds)
+				if(skillunlock[Elves_Druid] == 1  && now_time[Elves_Druid] == 0 && skillPrice[Elves_Druid] <= castleAI.playerGolds)
 				{
-					skillunlock[7] = 2;
-					now_time[7] = max_time[7];
-					castleAI.playerGolds -= skillPrice[7];
+					skillunlock[Elves_Druid] = 2;
+					now_time[Elves_Druid] = max_time[Elves_Druid];
+					castleAI.playerGolds -= skillPrice[Elves_Druid];
 					AutoCreateStype();
-				}else if (skillunlock[7] == 3 && now_time[7] == 0 && skillMakePrice[7] <= castleAI.playerGolds)
+				}else if (skillunlock[Elves_Druid] == 3 && now_time[Elves_Druid] == 0 && skillMakePrice[Elves_Druid] <= castleAI.playerGolds)
 				{
 					GameObject mod;
 					EnemyAI enemyAI;
@@ -2170,22 +2170,22 @@ public class EnemySkillAI : MonoBehaviour {
 						init.EnemyAssistNum ++;
 					}
 					init.EnemyAssistNum ++;
-					now_time[7] = max_maketime[7];
-					castleAI.playerGolds -= skillMakePrice[7];
+					now_time[Elves_Druid] = max_maketime[Elves_Druid];
+					castleAI.playerGolds -= skillMakePrice[Elves_Druid];
 					AutoCreateStype();
 				}
 				break;
 				case 4:
-				if(skillunlock[10] < 1){
+				if(skillunlock[Elves_Panda] < 1){
 					AutoCreateStype();
 				}
-				if(skillunlock[10]==1   && now_time[10] == 0 && skillPrice[10] <= castleAI.playerGolds)
+				if(skillunlock[Elves_Panda]==1   && now_time[Elves_Panda] == 0 && skillPrice[Elves_Panda] <= castleAI.playerGolds)
 				{
-					skillunlock[10] = 2;
-					now_time[10] = max_time[10];
-					castleAI.playerGolds -= skillPrice[10];
+					skillunlock[Elves_Panda] = 2;
+					now_time[Elves_Panda] = max_time[Elves_Panda];
+					castleAI.playerGolds -= skillPrice[Elves_Panda];
 					AutoCreateStype();
-				}else if (skillunlock[10]==3 && now_time[10] == 0 && skillMakePrice[10] <= castleAI.playerGolds)
+				}else if (skillunlock[Elves_Panda]==3 && now_time[Elves_Panda] == 0 && skillMakePrice[Elves_Panda] <= castleAI.playerGolds)
 				{
 					GameObject mod;
 					EnemyAI enemyAI;
@@ -2208,29 +2208,29 @@ public class EnemySkillAI : MonoBehaviour {
 						ProduceEnemy(init.ElvesPrefab[4]);
 						init.EnemyLargeNum ++;
 					}
-					now_time[10] = max_maketime[10];
-					castleAI.playerGolds -= skillMakePrice[10];
+					now_time[Elves_Panda] = max_maketime[Elves_Panda];
+					castleAI.playerGolds -= skillMakePrice[Elves_Panda];
 					AutoCreateStype();
 				}
 				break;
 				case 5:
-				if(skillunlock[6] < 1){
+				if(skillunlock[Elves_Tower] < 1){
 					AutoCreateStype();
 				}
-				if(skillunlock[6] == 1  && now_time[6] == 0  && skillPrice[6] <= castleAI.playerGolds)
+				if(skillunlock[Elves_Tower] == 1  && now_time[Elves_Tower] == 0  && skillPrice[Elves_Tower] <= castleAI.playerGolds)
 				{
-					skillunlock[6] = 2;
-					now_time[6] = max_time[6];
-					castleAI.playerGolds -= skillPrice[6];
+					skillunlock[Elves_Tower] = 2;
+					now_time[Elves_Tower] = max_time[Elves_Tower];
+					castleAI.playerGolds -= skillPrice[Elves_Tower];
 					AutoCreateStype();
-				}else if (skillunlock[6] == 3  && now_time[6] == 0 && skillMakePrice[6] <= castleAI.playerGolds)
+				}else if (skillunlock[Elves_Tower] == 3  && now_time[Elves_Tower] == 0 && skillMakePrice[Elves_Tower] <= castleAI.playerGolds)
 				{
 					if(ProduceTower(init.ElvesPrefab[9])==true)
 					{
 						GameOver.enemyProduce ++;
 						init.EnemyTowerNum ++;
-						now_time[6] = max_maketime[6];
-						castleAI.playerGolds -= skillMakePrice[6];
+						now_time[Elves_Tower] = max_maketime[Elves_Tower];
+						castleAI.playerGolds -= skillMakePrice[Elves_Tower];
 					}
 					AutoCreateStype();					
 				}				
@@ -2249,9 +2249,9 @@ public class EnemySkillAI : MonoBehaviour {
 			StartSkillTime3 += Time.deltaTime;
 			if (StartSkillTime1 >= SetSkill1Time){
 				StartSkillTime1 =0 ;
-				if(skillunlock[8]!=-1)
+				if(skillunlock[Orcs_SkillSacrifice]!=-1)
 				{
-					if(castleAI.playerMp >= skillMakePrice[8])
+					if(castleAI.playerMp >= skillMakePrice[Orcs_SkillSacrifice])
 					{
 						GameObject _target = GetFarEnemy();
 						if(_target!=null){
@@ -2281,7 +2281,7 @@ public class EnemySkillAI : MonoBehaviour {
 								GameObject mod = null;
 								mod = (GameObject)Instantiate(init.OrcsPrefab[5]);
 								mod.transform.position = enemy_t.gameObject.transform.position;
-								castleAI.playerMp -= skillMakePrice[8];
+								castleAI.playerMp -= skillMakePrice[Orcs_SkillSacrifice];
 								PlayerSkillAI play_skill = mod.GetComponent<PlayerSkillAI>();
 								play_skill.AttackTarget = enemy_t.gameObject;
 								play_skill.SkillIndex = 7;
@@ -2292,9 +2292,9 @@ public class EnemySkillAI : MonoBehaviour {
 			}
 			if (StartSkillTime2 >= SetSkill2Time){
 				StartSkillTime2 =0 ;
-				if(skillunlock[6]!=-1)
+				if(skillunlock[Orcs_SkillTrap]!=-1)
 				{
-					if(castleAI.playerMp >= skillMakePrice[6])
+					if(castleAI.playerMp >= skillMakePrice[Orcs_SkillTrap])
 					{
 						GameObject _target = GetFarEnemy();
 						if(_target!=null){
@@ -2326,7 +2326,7 @@ public class EnemySkillAI : MonoBehaviour {
 								// sethurt, and turns that object into a computer-side unit facing
 								// the computer's direction.
 								enemy_t.hurtObject[5].SetActiveRecursively(true);
-								castleAI.playerMp -= skillMakePrice[6];
+								castleAI.playerMp -= skillMakePrice[Orcs_SkillTrap];
 								enemy_t.sethurt(6,0);
 								EnemyAI enemyAI;
 								enemyAI = enemy_t.hurtObject[5].GetComponent<EnemyAI>();
@@ -2340,9 +2340,9 @@ public class EnemySkillAI : MonoBehaviour {
 			}
 			if (StartSkillTime3 >= SetSkill3Time){
 				StartSkillTime3 =0 ;
-				if(skillunlock[4]!=-1)
+				if(skillunlock[Orcs_SkillPoisonbomb]!=-1)
 				{
-					if(castleAI.playerMp >= skillMakePrice[4])
+					if(castleAI.playerMp >= skillMakePrice[Orcs_SkillPoisonbomb])
 					{
 						GameObject _target = GetFarEnemy();
 						if(_target!=null){
@@ -2367,7 +2367,7 @@ public class EnemySkillAI : MonoBehaviour {
 								GameObject mod = null;
 								mod = (GameObject)Instantiate(init.OrcsPrefab[7]);
 								mod.transform.position = CTools.getVector3(_target.transform.position.x - 150, _target.transform.position.y,1);
-								castleAI.playerMp -= skillMakePrice[4];
+								castleAI.playerMp -= skillMakePrice[Orcs_SkillPoisonbomb];
 								PlayerSkillAI play_skill = mod.GetComponent<PlayerSkillAI>();
 								play_skill.SkillIndex = 9;
 								play_skill.froceId = 1;
@@ -2390,14 +2390,14 @@ public class EnemySkillAI : MonoBehaviour {
 		// uses slot 2, and towers use slot 5.
 		switch (CreateStype){
 			case 0:
-				if(init.EnemypeasantNum == 10 || skillunlock[0] == -1){
+				if(init.EnemypeasantNum == 10 || skillunlock[Orcs_Peasant] == -1){
 					AutoCreateStype();
 				}
-				if(skillunlock[0]!=-1)
+				if(skillunlock[Orcs_Peasant]!=-1)
 				{
 					if(init.EnemypeasantNum<10)
 					{
-						if(now_time[0] == 0 && skillMakePrice[0] <= castleAI.playerGolds)
+						if(now_time[Orcs_Peasant] == 0 && skillMakePrice[Orcs_Peasant] <= castleAI.playerGolds)
 						{
 							GameObject mod;
 							EnemyAI enemyAI;
@@ -2415,24 +2415,24 @@ public class EnemySkillAI : MonoBehaviour {
 							setpath[2] = init.endpath;
 							GameOver.enemyProduce ++;
 							mod.SendMessage("changepath",setpath);
-							now_time[0] = max_maketime[0];
-							castleAI.playerGolds -= skillMakePrice[0];
+							now_time[Orcs_Peasant] = max_maketime[Orcs_Peasant];
+							castleAI.playerGolds -= skillMakePrice[Orcs_Peasant];
 							AutoCreateStype();
 						}
 					}
 				}
 				break;
 			case 1:
-				if(skillunlock[1]==-1){
+				if(skillunlock[Orcs_NearEnemy]==-1){
 					AutoCreateStype();
 				}
-				if(skillunlock[1]==1  && now_time[1] == 0  && skillPrice[1] <= castleAI.playerGolds)
+				if(skillunlock[Orcs_NearEnemy]==1  && now_time[Orcs_NearEnemy] == 0  && skillPrice[Orcs_NearEnemy] <= castleAI.playerGolds)
 				{
-					skillunlock[1] = 2;
-					now_time[1] = max_time[1];
-					castleAI.playerGolds -= skillPrice[1];
+					skillunlock[Orcs_NearEnemy] = 2;
+					now_time[Orcs_NearEnemy] = max_time[Orcs_NearEnemy];
+					castleAI.playerGolds -= skillPrice[Orcs_NearEnemy];
 					AutoCreateStype();
-				}else if(skillunlock[1]==3  && now_time[1] == 0 && skillMakePrice[1] <= castleAI.playerGolds)
+				}else if(skillunlock[Orcs_NearEnemy]==3  && now_time[Orcs_NearEnemy] == 0 && skillMakePrice[Orcs_NearEnemy] <= castleAI.playerGolds)
 				{
 					GameObject mod;
 					EnemyAI enemyAI;
@@ -2451,23 +2451,23 @@ public class EnemySkillAI : MonoBehaviour {
 					GameOver.enemyProduce ++;
 					mod.SendMessage("changepath",setpath);
 					init.EnemyNearNum ++;
-					now_time[1] = max_maketime[1];
-					castleAI.playerGolds -= skillMakePrice[1];
+					now_time[Orcs_NearEnemy] = max_maketime[Orcs_NearEnemy];
+					castleAI.playerGolds -= skillMakePrice[Orcs_NearEnemy];
 					AutoCreateStype();
 					StartSkill = true;
 				}				
 				break;
 			case 2:
-				if(skillunlock[3]==-1){
+				if(skillunlock[Orcs_LongEnemy]==-1){
 					AutoCreateStype();
 				}
-				if(skillunlock[3]==1  && now_time[3] == 0 && skillPrice[3] <= castleAI.playerGolds)
+				if(skillunlock[Orcs_LongEnemy]==1  && now_time[Orcs_LongEnemy] == 0 && skillPrice[Orcs_LongEnemy] <= castleAI.playerGolds)
 				{
-					skillunlock[3] = 2;
-					now_time[3] = max_time[3];
-					castleAI.playerGolds -= skillPrice[3];
+					skillunlock[Orcs_LongEnemy] = 2;
+					now_time[Orcs_LongEnemy] = max_time[Orcs_LongEnemy];
+					castleAI.playerGolds -= skillPrice[Orcs_LongEnemy];
 					AutoCreateStype();
-				}else if(skillunlock[3]==3 && now_time[3] == 0  && skillMakePrice[3] <= castleAI.playerGolds)
+				}else if(skillunlock[Orcs_LongEnemy]==3 && now_time[Orcs_LongEnemy] == 0  && skillMakePrice[Orcs_LongEnemy] <= castleAI.playerGolds)
 				{
 					GameObject mod;
 					EnemyAI enemyAI;
@@ -2486,24 +2486,24 @@ public class EnemySkillAI : MonoBehaviour {
 					GameOver.enemyProduce ++;
 					mod.SendMessage("changepath",setpath);
 					init.EnemyFarNum ++;
-					now_time[3] = max_maketime[3];
-					castleAI.playerGolds -= skillMakePrice[3];
+					now_time[Orcs_LongEnemy] = max_maketime[Orcs_LongEnemy];
+					castleAI.playerGolds -= skillMakePrice[Orcs_LongEnemy];
 					AutoCreateStype();
 					StartSkill = true;
 				}				
 				break;
 				// Type 3 uses slot 7 but spawns prefab 4. Type 4 uses slot 2 but spawns prefab 3.
 				case 3:
-				if(skillunlock[7] < 1){
+				if(skillunlock[Orcs_Witchdoctor] < 1){
 					AutoCreateStype();
 				}
-				if(skillunlock[7] == 1  && now_time[7] == 0  && skillPrice[7] <= castleAI.playerGolds)
+				if(skillunlock[Orcs_Witchdoctor] == 1  && now_time[Orcs_Witchdoctor] == 0  && skillPrice[Orcs_Witchdoctor] <= castleAI.playerGolds)
 				{
-					skillunlock[7] = 2;
-					now_time[7] = max_time[7];
-					castleAI.playerGolds -= skillPrice[7];
+					skillunlock[Orcs_Witchdoctor] = 2;
+					now_time[Orcs_Witchdoctor] = max_time[Orcs_Witchdoctor];
+					castleAI.playerGolds -= skillPrice[Orcs_Witchdoctor];
 					AutoCreateStype();
-				}else if(skillunlock[7] == 3  && now_time[7] == 0 && skillMakePrice[7] <= castleAI.playerGolds)
+				}else if(skillunlock[Orcs_Witchdoctor] == 3  && now_time[Orcs_Witchdoctor] == 0 && skillMakePrice[Orcs_Witchdoctor] <= castleAI.playerGolds)
 				{
 					GameObject mod;
 					EnemyAI enemyAI;
@@ -2522,22 +2522,22 @@ public class EnemySkillAI : MonoBehaviour {
 					GameOver.enemyProduce ++;
 					mod.SendMessage("changepath",setpath);
 					init.EnemyAssistNum ++;
-					now_time[7] = max_maketime[7];
-					castleAI.playerGolds -= skillMakePrice[7];
+					now_time[Orcs_Witchdoctor] = max_maketime[Orcs_Witchdoctor];
+					castleAI.playerGolds -= skillMakePrice[Orcs_Witchdoctor];
 					AutoCreateStype();
 				}
 				break;
 				case 4:
-				if(skillunlock[2] < 1){
+				if(skillunlock[Orcs_Behemoth] < 1){
 					AutoCreateStype();
 				}
-				if(skillunlock[2]==1  && now_time[2] == 0  && skillPrice[2] <= castleAI.playerGolds)
+				if(skillunlock[Orcs_Behemoth]==1  && now_time[Orcs_Behemoth] == 0  && skillPrice[Orcs_Behemoth] <= castleAI.playerGolds)
 				{
-					skillunlock[2] = 2;
-					now_time[2] = max_time[2];
-					castleAI.playerGolds -= skillPrice[2];
+					skillunlock[Orcs_Behemoth] = 2;
+					now_time[Orcs_Behemoth] = max_time[Orcs_Behemoth];
+					castleAI.playerGolds -= skillPrice[Orcs_Behemoth];
 					AutoCreateStype();
-				}else if(skillunlock[2]==3  && now_time[2] == 0 && skillMakePrice[2] <= castleAI.playerGolds)
+				}else if(skillunlock[Orcs_Behemoth]==3  && now_time[Orcs_Behemoth] == 0 && skillMakePrice[Orcs_Behemoth] <= castleAI.playerGolds)
 				{
 					GameObject mod;
 					EnemyAI enemyAI;
@@ -2556,29 +2556,29 @@ public class EnemySkillAI : MonoBehaviour {
 					GameOver.enemyProduce ++;
 					mod.SendMessage("changepath",setpath);
 					init.EnemyLargeNum ++;
-					now_time[2] = max_maketime[2];
-					castleAI.playerGolds -= skillMakePrice[2];
+					now_time[Orcs_Behemoth] = max_maketime[Orcs_Behemoth];
+					castleAI.playerGolds -= skillMakePrice[Orcs_Behemoth];
 					AutoCreateStype();
 				}
 				break;
 				case 5:
-				if(skillunlock[5] < 1){
+				if(skillunlock[Orcs_Tower] < 1){
 					AutoCreateStype();
 				}
-				if(skillunlock[5]==1   && now_time[5] == 0 && skillPrice[5] <= castleAI.playerGolds)
+				if(skillunlock[Orcs_Tower]==1   && now_time[Orcs_Tower] == 0 && skillPrice[Orcs_Tower] <= castleAI.playerGolds)
 				{
-					skillunlock[5] = 2;
-					now_time[5] = max_time[5];
-					castleAI.playerGolds -= skillPrice[5];
+					skillunlock[Orcs_Tower] = 2;
+					now_time[Orcs_Tower] = max_time[Orcs_Tower];
+					castleAI.playerGolds -= skillPrice[Orcs_Tower];
 					AutoCreateStype();
-				}else if (skillunlock[5]==3 && now_time[5] == 0 && skillMakePrice[5] <= castleAI.playerGolds)
+				}else if (skillunlock[Orcs_Tower]==3 && now_time[Orcs_Tower] == 0 && skillMakePrice[Orcs_Tower] <= castleAI.playerGolds)
 				{
 					if(ProduceTower(init.OrcsPrefab[8])==true)
 					{
 						GameOver.enemyProduce ++;
 						init.EnemyTowerNum ++;
-						now_time[5] = max_maketime[5];
-						castleAI.playerGolds -= skillMakePrice[5];
+						now_time[Orcs_Tower] = max_maketime[Orcs_Tower];
+						castleAI.playerGolds -= skillMakePrice[Orcs_Tower];
 					}
 					AutoCreateStype();					
 				}				

@@ -587,7 +587,7 @@ public class PlayerProduce : MonoBehaviour {
 			if (StartSkillTime1 >= SetSkill1Time)				//技能是否满足时间要求
 			{
 				StartSkillTime1 = 0;
-				if (skillunlock[2] != -1 && castleAI.playerMp >= skillMakePrice[2])	//对应技能是否解锁并且蓝量充足
+				if (skillunlock[Human_SKILL1] != -1 && castleAI.playerMp >= skillMakePrice[Human_SKILL1])	//对应技能是否解锁并且蓝量充足
 				{
 					GameObject enemy = GetFarPlayer();
 					if (enemy != null)				
@@ -626,7 +626,7 @@ public class PlayerProduce : MonoBehaviour {
 							GameObject skill = null;
 							skill = Instantiate(init.HumanPrefab[5]) as GameObject;
 							skill.transform.position =	script.gameObject.transform.position;
-							castleAI.playerMp -= skillMakePrice[2];
+							castleAI.playerMp -= skillMakePrice[Human_SKILL1];
 							PlayerSkillAI skscript = skill.GetComponent<PlayerSkillAI>();
 							skscript.AttackTarget = script.gameObject;
 							skscript.SkillIndex = 0;	
@@ -637,7 +637,7 @@ public class PlayerProduce : MonoBehaviour {
 			if (StartSkillTime2 >= SetSkill2Time)
 			{
 				StartSkillTime2 = 0;
-				if (skillunlock[3] != -1 && castleAI.playerMp >= skillMakePrice[3])
+				if (skillunlock[Human_SKILL2] != -1 && castleAI.playerMp >= skillMakePrice[Human_SKILL2])
 				{
 					GameObject enemy = GetFarPlayer();
 					if (enemy != null)				
@@ -675,7 +675,7 @@ public class PlayerProduce : MonoBehaviour {
 							GameObject skill = null;
 							skill = Instantiate(init.HumanPrefab[6]) as GameObject;
 							skill.transform.position =	script.gameObject.transform.position;
-							castleAI.playerMp -= skillMakePrice[3];
+							castleAI.playerMp -= skillMakePrice[Human_SKILL2];
 							PlayerSkillAI skscript = skill.GetComponent<PlayerSkillAI>();
 							skscript.AttackTarget = script.gameObject;
 							skscript.SkillIndex = 1;	
@@ -686,7 +686,7 @@ public class PlayerProduce : MonoBehaviour {
 			if (StartSkillTime3 >= SetSkill3Time)
 			{				
 				StartSkillTime3 = 0;
-				if (skillunlock[8] != -1 && castleAI.playerMp >= skillMakePrice[8])
+				if (skillunlock[Human_SKILL3] != -1 && castleAI.playerMp >= skillMakePrice[Human_SKILL3])
 				{
 					GameObject enemy = GetFarPlayer();
 					if (enemy != null)				
@@ -715,7 +715,7 @@ public class PlayerProduce : MonoBehaviour {
 							GameObject skill = null;
 							skill = Instantiate(init.HumanPrefab[7]) as GameObject;
 							skill.transform.position = CTools.getVector3(enemy.transform.position.x - 150,enemy.transform.position.y,1);
-							castleAI.playerMp -= skillMakePrice[8];
+							castleAI.playerMp -= skillMakePrice[Human_SKILL3];
 							PlayerSkillAI skscript = skill.GetComponent<PlayerSkillAI>();
 							skscript.SkillIndex = 2;	
 							skscript.froceId = 0;
@@ -869,62 +869,62 @@ public class PlayerProduce : MonoBehaviour {
 		switch(GameManager.EnenmyAILevel)
 		{
 			case 0:
-			if (GameTime >= 600 && skillunlock[9] == 1 && skillPrice[9] <= castleAI.playerGolds)
+			if (GameTime >= 600 && skillunlock[Human_PassiveSkill1] == 1 && skillPrice[Human_PassiveSkill1] <= castleAI.playerGolds)
 			{
 				castleAI.CastleHumanSkill1 = true;
-				skillunlock[9] = 2;
-				now_time[9] = max_time[9];
-				castleAI.playerGolds -= skillPrice[9];
+				skillunlock[Human_PassiveSkill1] = 2;
+				now_time[Human_PassiveSkill1] = max_time[Human_PassiveSkill1];
+				castleAI.playerGolds -= skillPrice[Human_PassiveSkill1];
 			}				
 				break;
 			case 1:
 				// While slot 9 is buyable but unaffordable, this branch still matches, so slot 10
 				// waits until 9 is bought.
-				if (GameTime >= 600 && skillunlock[9] == 1)
+				if (GameTime >= 600 && skillunlock[Human_PassiveSkill1] == 1)
 				{
-					if (skillPrice[9] <= castleAI.playerGolds)
+					if (skillPrice[Human_PassiveSkill1] <= castleAI.playerGolds)
 					{
 						castleAI.CastleHumanSkill1 = true;
-						skillunlock[9] = 2;
-						now_time[9] = max_time[9];
-						castleAI.playerGolds -= skillPrice[9];
+						skillunlock[Human_PassiveSkill1] = 2;
+						now_time[Human_PassiveSkill1] = max_time[Human_PassiveSkill1];
+						castleAI.playerGolds -= skillPrice[Human_PassiveSkill1];
 					}
 				}
-				else if (GameTime >= 900 && skillunlock[10] == 1 && skillPrice[10] <= castleAI.playerGolds)
+				else if (GameTime >= 900 && skillunlock[Human_PassiveSkill2] == 1 && skillPrice[Human_PassiveSkill2] <= castleAI.playerGolds)
 				{
 					castleAI.CastleHumanSkill2 = true;
-					skillunlock[10] = 2;
-					now_time[10] = max_time[10];
-					castleAI.playerGolds -= skillPrice[10];
+					skillunlock[Human_PassiveSkill2] = 2;
+					now_time[Human_PassiveSkill2] = max_time[Human_PassiveSkill2];
+					castleAI.playerGolds -= skillPrice[Human_PassiveSkill2];
 				}
 				break;
 			case 2:
-				if (GameTime >= 30 && skillunlock[9] == 1)
+				if (GameTime >= 30 && skillunlock[Human_PassiveSkill1] == 1)
 				{
-					if (skillPrice[9] <= castleAI.playerGolds)
+					if (skillPrice[Human_PassiveSkill1] <= castleAI.playerGolds)
 					{
 						castleAI.CastleHumanSkill1 = true;
-						skillunlock[9] = 2;
-						now_time[9] = max_time[9];
-						castleAI.playerGolds -= skillPrice[9];
+						skillunlock[Human_PassiveSkill1] = 2;
+						now_time[Human_PassiveSkill1] = max_time[Human_PassiveSkill1];
+						castleAI.playerGolds -= skillPrice[Human_PassiveSkill1];
 					}
 				}	
-				else if (GameTime >= 60 && skillunlock[10] == 1)
+				else if (GameTime >= 60 && skillunlock[Human_PassiveSkill2] == 1)
 				{
-					if (skillPrice[10] <= castleAI.playerGolds)
+					if (skillPrice[Human_PassiveSkill2] <= castleAI.playerGolds)
 					{
 						castleAI.CastleHumanSkill2 = true;
-						skillunlock[10] = 2;
-						now_time[10] = max_time[10];
-						castleAI.playerGolds -= skillPrice[10];
+						skillunlock[Human_PassiveSkill2] = 2;
+						now_time[Human_PassiveSkill2] = max_time[Human_PassiveSkill2];
+						castleAI.playerGolds -= skillPrice[Human_PassiveSkill2];
 					}
 				}	
-				else if (GameTime >= 90 && skillunlock[11] == 1 && skillPrice[11] <= castleAI.playerGolds)
+				else if (GameTime >= 90 && skillunlock[Human_PassiveSkill3] == 1 && skillPrice[Human_PassiveSkill3] <= castleAI.playerGolds)
 				{
 					castleAI.CastleHumanSkill3 = true;
-					skillunlock[11] = 2;
-					now_time[11] = max_time[11];
-					castleAI.playerGolds -= skillPrice[11];
+					skillunlock[Human_PassiveSkill3] = 2;
+					now_time[Human_PassiveSkill3] = max_time[Human_PassiveSkill3];
+					castleAI.playerGolds -= skillPrice[Human_PassiveSkill3];
 				}
 				break;
 		}
@@ -936,11 +936,11 @@ public class PlayerProduce : MonoBehaviour {
 			case 0:
 				// Re-rolls at once when peasants are full or locked. The build test below can
 				// still use the old choice in this same frame.
-				if (init.PlayerpeasantNum == 10 || skillunlock[0] == -1)
+				if (init.PlayerpeasantNum == 10 || skillunlock[Human_Peasant] == -1)
 				{
 					AutoCreateStype();
 				}			
-				if (skillunlock[0] != -1 && init.PlayerpeasantNum < 10 && now_time[0] == 0 && skillMakePrice[0] <= castleAI.playerGolds)
+				if (skillunlock[Human_Peasant] != -1 && init.PlayerpeasantNum < 10 && now_time[Human_Peasant] == 0 && skillMakePrice[Human_Peasant] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.HumanPrefab[0]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -959,13 +959,13 @@ public class PlayerProduce : MonoBehaviour {
 					enemy.SendMessage("changepath",setpath); 			//初始化路线信息
 					// max_maketime is the build cooldown. It is separate from max_time, the
 					// upgrade duration, but both use now_time.
-					now_time[0] = max_maketime[0];
-					castleAI.playerGolds -= skillMakePrice[0];	
+					now_time[Human_Peasant] = max_maketime[Human_Peasant];
+					castleAI.playerGolds -= skillMakePrice[Human_Peasant];	
 					AutoCreateStype();
 				}
 				break;
 			case 1:
-				if (skillunlock[1] == -1)
+				if (skillunlock[Human_NearEnemy] == -1)
 				{
 					AutoCreateStype();
 				}
@@ -973,19 +973,19 @@ public class PlayerProduce : MonoBehaviour {
 				{
 					// Under threat, an unaffordable upgrade is dropped for a new roll instead of
 					// saving gold for it.
-					if (CurStage == 3 && skillPrice[1] > castleAI.playerGolds)
+					if (CurStage == 3 && skillPrice[Human_NearEnemy] > castleAI.playerGolds)
 					{
 						AutoCreateStype();
 					}
 				}				
-				if (skillunlock[1] == 1 && now_time[1] == 0 && skillPrice[1] <= castleAI.playerGolds)
+				if (skillunlock[Human_NearEnemy] == 1 && now_time[Human_NearEnemy] == 0 && skillPrice[Human_NearEnemy] <= castleAI.playerGolds)
 				{
-					skillunlock[1] = 2;
-					now_time[1] = max_time[1];
-					castleAI.playerGolds -= skillPrice[1];
+					skillunlock[Human_NearEnemy] = 2;
+					now_time[Human_NearEnemy] = max_time[Human_NearEnemy];
+					castleAI.playerGolds -= skillPrice[Human_NearEnemy];
 					AutoCreateStype();
 				}
-				else if (skillunlock[1] == 3 && now_time[1] == 0 && skillMakePrice[1] <= castleAI.playerGolds)
+				else if (skillunlock[Human_NearEnemy] == 3 && now_time[Human_NearEnemy] == 0 && skillMakePrice[Human_NearEnemy] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.HumanPrefab[1]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1002,8 +1002,8 @@ public class PlayerProduce : MonoBehaviour {
 					setpath[2] = init.endpath;
 					GameOver.playerProduce ++;
 					enemy.SendMessage("changepath",setpath); 			//初始化路线信息
-					now_time[1] = max_maketime[1];
-					castleAI.playerGolds -= skillMakePrice[1];	
+					now_time[Human_NearEnemy] = max_maketime[Human_NearEnemy];
+					castleAI.playerGolds -= skillMakePrice[Human_NearEnemy];	
 					AutoCreateStype();					
 					StartSkill = true;
 				}						
@@ -1011,25 +1011,25 @@ public class PlayerProduce : MonoBehaviour {
 			case 2:
 				// For humans, type 2 is slot 6, type 3 slot 4, type 4 slot 5 and type 5 (tower)
 				// slot 7. The prefab index is different from the slot index.
-				if (skillunlock[6] == -1)
+				if (skillunlock[Human_LongEnemy] == -1)
 				{
 					AutoCreateStype();
 				}
 				else 
 				{
-					if (CurStage == 3 && skillPrice[6] > castleAI.playerGolds)
+					if (CurStage == 3 && skillPrice[Human_LongEnemy] > castleAI.playerGolds)
 					{
 						AutoCreateStype();
 					}
 				}
-				if (skillunlock[6] == 1 && now_time[6] == 0 && skillPrice[6] <= castleAI.playerGolds)
+				if (skillunlock[Human_LongEnemy] == 1 && now_time[Human_LongEnemy] == 0 && skillPrice[Human_LongEnemy] <= castleAI.playerGolds)
 				{
-					skillunlock[6] = 2;
-					now_time[6] = max_time[6];
-					castleAI.playerGolds -= skillPrice[6];
+					skillunlock[Human_LongEnemy] = 2;
+					now_time[Human_LongEnemy] = max_time[Human_LongEnemy];
+					castleAI.playerGolds -= skillPrice[Human_LongEnemy];
 					AutoCreateStype();
 				}
-				else if (skillunlock[6] == 3 && now_time[6] == 0 && skillMakePrice[6] <= castleAI.playerGolds)
+				else if (skillunlock[Human_LongEnemy] == 3 && now_time[Human_LongEnemy] == 0 && skillMakePrice[Human_LongEnemy] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.HumanPrefab[2]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1046,25 +1046,25 @@ public class PlayerProduce : MonoBehaviour {
 					setpath[2] = init.endpath;
 					GameOver.playerProduce ++;
 					enemy.SendMessage("changepath",setpath); 			//初始化路线信息
-					now_time[6] = max_maketime[6];
-					castleAI.playerGolds -= skillMakePrice[6];	
+					now_time[Human_LongEnemy] = max_maketime[Human_LongEnemy];
+					castleAI.playerGolds -= skillMakePrice[Human_LongEnemy];	
 					AutoCreateStype();
 					StartSkill = true;
 				}						
 				break;
 			case 3:
-				if (skillunlock[4] < 1 || (CurStage == 3 && skillPrice[4] > castleAI.playerGolds))
+				if (skillunlock[Human_Paladin] < 1 || (CurStage == 3 && skillPrice[Human_Paladin] > castleAI.playerGolds))
 				{
 					AutoCreateStype();
 				}
-				if (skillunlock[4] == 1 && now_time[4] == 0 && skillPrice[4] <= castleAI.playerGolds)
+				if (skillunlock[Human_Paladin] == 1 && now_time[Human_Paladin] == 0 && skillPrice[Human_Paladin] <= castleAI.playerGolds)
 				{
-					skillunlock[4] = 2;
-					now_time[4] = max_time[4];
-					castleAI.playerGolds -= skillPrice[4];
+					skillunlock[Human_Paladin] = 2;
+					now_time[Human_Paladin] = max_time[Human_Paladin];
+					castleAI.playerGolds -= skillPrice[Human_Paladin];
 					AutoCreateStype();
 				}
-				else if (skillunlock[4] == 3 && now_time[4] == 0 && skillMakePrice[4] <= castleAI.playerGolds)
+				else if (skillunlock[Human_Paladin] == 3 && now_time[Human_Paladin] == 0 && skillMakePrice[Human_Paladin] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.HumanPrefab[3]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1081,24 +1081,24 @@ public class PlayerProduce : MonoBehaviour {
 					setpath[2] = init.endpath;
 					GameOver.playerProduce ++;
 					enemy.SendMessage("changepath",setpath); 			//初始化路线信息
-					now_time[4] = max_maketime[4];
-					castleAI.playerGolds -= skillMakePrice[4];						
+					now_time[Human_Paladin] = max_maketime[Human_Paladin];
+					castleAI.playerGolds -= skillMakePrice[Human_Paladin];						
 					AutoCreateStype();
 				}						
 				break;
 			case 4:
-				if (skillunlock[5] < 1 || (CurStage == 3 && skillPrice[5] > castleAI.playerGolds))
+				if (skillunlock[Human_Chariot] < 1 || (CurStage == 3 && skillPrice[Human_Chariot] > castleAI.playerGolds))
 				{
 					AutoCreateStype();
 				}	
-				if (skillunlock[5] == 1 && now_time[5] == 0 && skillPrice[5] <= castleAI.playerGolds)
+				if (skillunlock[Human_Chariot] == 1 && now_time[Human_Chariot] == 0 && skillPrice[Human_Chariot] <= castleAI.playerGolds)
 				{
-					skillunlock[5] = 2;
-					now_time[5] = max_time[5];
-					castleAI.playerGolds -= skillPrice[5];
+					skillunlock[Human_Chariot] = 2;
+					now_time[Human_Chariot] = max_time[Human_Chariot];
+					castleAI.playerGolds -= skillPrice[Human_Chariot];
 					AutoCreateStype();
 				}
-				else if (skillunlock[5] == 3 && now_time[5] == 0 && skillMakePrice[5] <= castleAI.playerGolds)
+				else if (skillunlock[Human_Chariot] == 3 && now_time[Human_Chariot] == 0 && skillMakePrice[Human_Chariot] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.HumanPrefab[4]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1115,32 +1115,32 @@ public class PlayerProduce : MonoBehaviour {
 					setpath[2] = init.endpath;
 					GameOver.playerProduce ++;
 					enemy.SendMessage("changepath",setpath); 			//初始化路线信息
-					now_time[5] = max_maketime[5];
-					castleAI.playerGolds -= skillMakePrice[5];						
+					now_time[Human_Chariot] = max_maketime[Human_Chariot];
+					castleAI.playerGolds -= skillMakePrice[Human_Chariot];						
 					AutoCreateStype();
 				}															
 				break;
 			case 5:
-				if (skillunlock[7] < 1)
+				if (skillunlock[Human_Tower] < 1)
 				{
 					AutoCreateStype();
 				}
-				if (skillunlock[7] == 1 && now_time[7] == 0 && skillPrice[7] <= castleAI.playerGolds)
+				if (skillunlock[Human_Tower] == 1 && now_time[Human_Tower] == 0 && skillPrice[Human_Tower] <= castleAI.playerGolds)
 				{
-					skillunlock[7] = 2;
-					now_time[7] = max_time[7];
-					castleAI.playerGolds -= skillPrice[7];	
+					skillunlock[Human_Tower] = 2;
+					now_time[Human_Tower] = max_time[Human_Tower];
+					castleAI.playerGolds -= skillPrice[Human_Tower];	
 					AutoCreateStype();
 				}
-				else if (skillunlock[7] == 3 && now_time[7] == 0 && skillMakePrice[7] <= castleAI.playerGolds)
+				else if (skillunlock[Human_Tower] == 3 && now_time[Human_Tower] == 0 && skillMakePrice[Human_Tower] <= castleAI.playerGolds)
 				{
 					// Gold and cooldown are only charged when a tower was placed. The re-roll
 					// below still happens either way.
 					if (ProduceTower(init.HumanPrefab[8]))
 					{
 						GameOver.playerProduce ++;						
-						now_time[7] = max_maketime[7];
-						castleAI.playerGolds -= skillMakePrice[7];
+						now_time[Human_Tower] = max_maketime[Human_Tower];
+						castleAI.playerGolds -= skillMakePrice[Human_Tower];
 					}					
 					AutoCreateStype();
 				}
@@ -1161,7 +1161,7 @@ public class PlayerProduce : MonoBehaviour {
 			if (StartSkillTime1 >= SetSkill1Time)				//技能是否满足时间要求
 			{
 				StartSkillTime1 = 0;
-				if (skillunlock[3] != -1 && castleAI.playerMp >= skillMakePrice[3])	//对应技能是否解锁并且蓝量充足
+				if (skillunlock[Elves_SkillInvincible] != -1 && castleAI.playerMp >= skillMakePrice[Elves_SkillInvincible])	//对应技能是否解锁并且蓝量充足
 				{
 					GameObject enemy = GetFarPlayer();
 					if (enemy != null)				
@@ -1197,7 +1197,7 @@ public class PlayerProduce : MonoBehaviour {
 							GameObject skill = null;
 							skill = Instantiate(init.ElvesPrefab[5]) as GameObject;
 							skill.transform.position =	script.gameObject.transform.position;
-							castleAI.playerMp -= skillMakePrice[3];
+							castleAI.playerMp -= skillMakePrice[Elves_SkillInvincible];
 							PlayerSkillAI skscript = skill.GetComponent<PlayerSkillAI>();
 							skscript.AttackTarget = script.gameObject;
 							skscript.SkillIndex = 3;	
@@ -1208,7 +1208,7 @@ public class PlayerProduce : MonoBehaviour {
 			if (StartSkillTime2 >= SetSkill2Time)
 			{
 				StartSkillTime2 = 0;
-				if (skillunlock[5] != -1 && castleAI.playerMp >= skillMakePrice[5])
+				if (skillunlock[Elves_SkillCopy] != -1 && castleAI.playerMp >= skillMakePrice[Elves_SkillCopy])
 				{
 					GameObject enemy = GetFarPlayer();
 					if (enemy != null)				
@@ -1244,7 +1244,7 @@ public class PlayerProduce : MonoBehaviour {
 							GameObject skill = null;
 							skill = Instantiate(init.ElvesPrefab[6]) as GameObject;
 							skill.transform.position =	script.gameObject.transform.position;
-							castleAI.playerMp -= skillMakePrice[5];
+							castleAI.playerMp -= skillMakePrice[Elves_SkillCopy];
 							PlayerSkillAI skscript = skill.GetComponent<PlayerSkillAI>();
 							skscript.AttackTarget = script.gameObject;
 							skscript.SkillIndex = 4;	
@@ -1255,7 +1255,7 @@ public class PlayerProduce : MonoBehaviour {
 			if (StartSkillTime3 >= SetSkill3Time)
 			{				
 				StartSkillTime3 = 0;
-				if (skillunlock[2] != -1 && castleAI.playerMp >= skillMakePrice[2])
+				if (skillunlock[Elves_SkillArrows] != -1 && castleAI.playerMp >= skillMakePrice[Elves_SkillArrows])
 				{
 					GameObject enemy = GetFarPlayer();
 					if (enemy != null)				
@@ -1281,7 +1281,7 @@ public class PlayerProduce : MonoBehaviour {
 							GameObject skill = null;
 							skill = Instantiate(init.ElvesPrefab[8]) as GameObject;
 							skill.transform.position = CTools.getVector3(enemy.transform.position.x - 150,enemy.transform.position.y,1);
-							castleAI.playerMp -= skillMakePrice[2];
+							castleAI.playerMp -= skillMakePrice[Elves_SkillArrows];
 							PlayerSkillAI skscript = skill.GetComponent<PlayerSkillAI>();
 							skscript.SkillIndex = 6;	
 							skscript.froceId = 0;
@@ -1302,11 +1302,11 @@ public class PlayerProduce : MonoBehaviour {
 		switch (CreateStype)
 		{
 			case 0:
-				if (init.PlayerpeasantNum == 10 || skillunlock[0] == -1)
+				if (init.PlayerpeasantNum == 10 || skillunlock[Elves_Peasant] == -1)
 				{
 					AutoCreateStype();
 				}			
-				if (skillunlock[0] != -1 && init.PlayerpeasantNum < 10 && now_time[0] == 0 && skillMakePrice[0] <= castleAI.playerGolds)
+				if (skillunlock[Elves_Peasant] != -1 && init.PlayerpeasantNum < 10 && now_time[Elves_Peasant] == 0 && skillMakePrice[Elves_Peasant] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.ElvesPrefab[0]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1323,24 +1323,24 @@ public class PlayerProduce : MonoBehaviour {
 					setpath[2] = init.endpath;
 					GameOver.playerProduce ++;
 					enemy.SendMessage("changepath",setpath); 			//初始化路线信息
-					now_time[0] = max_maketime[0];
-					castleAI.playerGolds -= skillMakePrice[0];	
+					now_time[Elves_Peasant] = max_maketime[Elves_Peasant];
+					castleAI.playerGolds -= skillMakePrice[Elves_Peasant];	
 					AutoCreateStype();
 				}
 				break;
 			case 1:
-				if (skillunlock[1] == -1)
+				if (skillunlock[Elves_NearEnemy] == -1)
 				{
 					AutoCreateStype();
 				}				
-				if (skillunlock[1] == 1 && now_time[1] == 0 && skillPrice[1] <= castleAI.playerGolds)
+				if (skillunlock[Elves_NearEnemy] == 1 && now_time[Elves_NearEnemy] == 0 && skillPrice[Elves_NearEnemy] <= castleAI.playerGolds)
 				{
-					skillunlock[1] = 2;
-					now_time[1] = max_time[1];
-					castleAI.playerGolds -= skillPrice[1];
+					skillunlock[Elves_NearEnemy] = 2;
+					now_time[Elves_NearEnemy] = max_time[Elves_NearEnemy];
+					castleAI.playerGolds -= skillPrice[Elves_NearEnemy];
 					AutoCreateStype();
 				}
-				else if (skillunlock[1] == 3 && now_time[1] == 0 && skillMakePrice[1] <= castleAI.playerGolds)
+				else if (skillunlock[Elves_NearEnemy] == 3 && now_time[Elves_NearEnemy] == 0 && skillMakePrice[Elves_NearEnemy] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.ElvesPrefab[1]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1357,25 +1357,25 @@ public class PlayerProduce : MonoBehaviour {
 					setpath[2] = init.endpath;
 					GameOver.playerProduce ++;
 					enemy.SendMessage("changepath",setpath); 			//初始化路线信息
-					now_time[1] = max_maketime[1];
-					castleAI.playerGolds -= skillMakePrice[1];	
+					now_time[Elves_NearEnemy] = max_maketime[Elves_NearEnemy];
+					castleAI.playerGolds -= skillMakePrice[Elves_NearEnemy];	
 					AutoCreateStype();					
 					StartSkill = true;
 				}						
 				break;
 			case 2:
-				if (skillunlock[4] == -1)
+				if (skillunlock[Elves_LongEnemy] == -1)
 				{
 					AutoCreateStype();
 				}				
-				if (skillunlock[4] == 1 && now_time[4] == 0 && skillPrice[4] <= castleAI.playerGolds)
+				if (skillunlock[Elves_LongEnemy] == 1 && now_time[Elves_LongEnemy] == 0 && skillPrice[Elves_LongEnemy] <= castleAI.playerGolds)
 				{
-					skillunlock[4] = 2;
-					now_time[4] = max_time[4];
-					castleAI.playerGolds -= skillPrice[4];
+					skillunlock[Elves_LongEnemy] = 2;
+					now_time[Elves_LongEnemy] = max_time[Elves_LongEnemy];
+					castleAI.playerGolds -= skillPrice[Elves_LongEnemy];
 					AutoCreateStype();
 				}
-				else if (skillunlock[4] == 3 && now_time[4] == 0 && skillMakePrice[4] <= castleAI.playerGolds)
+				else if (skillunlock[Elves_LongEnemy] == 3 && now_time[Elves_LongEnemy] == 0 && skillMakePrice[Elves_LongEnemy] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.ElvesPrefab[2]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1392,25 +1392,25 @@ public class PlayerProduce : MonoBehaviour {
 					setpath[2] = init.endpath;
 					GameOver.playerProduce ++;
 					enemy.SendMessage("changepath",setpath); 			//初始化路线信息
-					now_time[4] = max_maketime[4];
-					castleAI.playerGolds -= skillMakePrice[4];	
+					now_time[Elves_LongEnemy] = max_maketime[Elves_LongEnemy];
+					castleAI.playerGolds -= skillMakePrice[Elves_LongEnemy];	
 					AutoCreateStype();
 					StartSkill = true;
 				}						
 				break;
 			case 3:
-				if (skillunlock[7] < 1)
+				if (skillunlock[Elves_Druid] < 1)
 				{
 					AutoCreateStype();
 				}
-				if (skillunlock[7] == 1 && now_time[7] == 0 && skillPrice[7] <= castleAI.playerGolds)
+				if (skillunlock[Elves_Druid] == 1 && now_time[Elves_Druid] == 0 && skillPrice[Elves_Druid] <= castleAI.playerGolds)
 				{
-					skillunlock[7] = 2;
-					now_time[7] = max_time[7];
-					castleAI.playerGolds -= skillPrice[7];
+					skillunlock[Elves_Druid] = 2;
+					now_time[Elves_Druid] = max_time[Elves_Druid];
+					castleAI.playerGolds -= skillPrice[Elves_Druid];
 					AutoCreateStype();
 				}
-				else if (skillunlock[7] == 3 && now_time[7] == 0 && skillMakePrice[7] <= castleAI.playerGolds)
+				else if (skillunlock[Elves_Druid] == 3 && now_time[Elves_Druid] == 0 && skillMakePrice[Elves_Druid] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.ElvesPrefab[3]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1427,24 +1427,24 @@ public class PlayerProduce : MonoBehaviour {
 					setpath[2] = init.endpath;
 					GameOver.playerProduce ++;
 					enemy.SendMessage("changepath",setpath); 			//初始化路线信息
-					now_time[7] = max_maketime[7];
-					castleAI.playerGolds -= skillMakePrice[7];						
+					now_time[Elves_Druid] = max_maketime[Elves_Druid];
+					castleAI.playerGolds -= skillMakePrice[Elves_Druid];						
 					AutoCreateStype();
 				}						
 				break;
 			case 4:
-				if (skillunlock[10] < 1)
+				if (skillunlock[Elves_Panda] < 1)
 				{
 					AutoCreateStype();
 				}
-				if (skillunlock[10] == 1 && now_time[10] == 0 && skillPrice[10] <= castleAI.playerGolds)
+				if (skillunlock[Elves_Panda] == 1 && now_time[Elves_Panda] == 0 && skillPrice[Elves_Panda] <= castleAI.playerGolds)
 				{
-					skillunlock[10] = 2;
-					now_time[10] = max_time[10];
-					castleAI.playerGolds -= skillPrice[10];
+					skillunlock[Elves_Panda] = 2;
+					now_time[Elves_Panda] = max_time[Elves_Panda];
+					castleAI.playerGolds -= skillPrice[Elves_Panda];
 					AutoCreateStype();
 				}
-				else if (skillunlock[10] == 3 && now_time[10] == 0 && skillMakePrice[10] <= castleAI.playerGolds)
+				else if (skillunlock[Elves_Panda] == 3 && now_time[Elves_Panda] == 0 && skillMakePrice[Elves_Panda] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.ElvesPrefab[4]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1461,30 +1461,30 @@ public class PlayerProduce : MonoBehaviour {
 					setpath[2] = init.endpath;
 					GameOver.playerProduce ++;
 					enemy.SendMessage("changepath",setpath); 			//初始化路线信息
-					now_time[10] = max_maketime[10];
-					castleAI.playerGolds -= skillMakePrice[10];						
+					now_time[Elves_Panda] = max_maketime[Elves_Panda];
+					castleAI.playerGolds -= skillMakePrice[Elves_Panda];						
 					AutoCreateStype();
 				}						
 				break;	
 			case 5:
-				if (skillunlock[6] < 1)
+				if (skillunlock[Elves_Tower] < 1)
 				{
 					AutoCreateStype();
 				}
-				if (skillunlock[6] == 1 && now_time[6] == 0 && skillPrice[6] <= castleAI.playerGolds)
+				if (skillunlock[Elves_Tower] == 1 && now_time[Elves_Tower] == 0 && skillPrice[Elves_Tower] <= castleAI.playerGolds)
 				{
-					skillunlock[6] = 2;
-					now_time[6] = max_time[6];
-					castleAI.playerGolds -= skillPrice[6];	
+					skillunlock[Elves_Tower] = 2;
+					now_time[Elves_Tower] = max_time[Elves_Tower];
+					castleAI.playerGolds -= skillPrice[Elves_Tower];	
 					AutoCreateStype();
 				}
-				else if (skillunlock[6] == 3 && now_time[6] == 0 && skillMakePrice[6] <= castleAI.playerGolds)
+				else if (skillunlock[Elves_Tower] == 3 && now_time[Elves_Tower] == 0 && skillMakePrice[Elves_Tower] <= castleAI.playerGolds)
 				{
 					if (ProduceTower(init.ElvesPrefab[9]))
 					{
 						GameOver.playerProduce ++;						
-						now_time[6] = max_maketime[6];
-						castleAI.playerGolds -= skillMakePrice[6];
+						now_time[Elves_Tower] = max_maketime[Elves_Tower];
+						castleAI.playerGolds -= skillMakePrice[Elves_Tower];
 					}					
 					AutoCreateStype();
 				}
@@ -1508,7 +1508,7 @@ public class PlayerProduce : MonoBehaviour {
 			if (StartSkillTime1 >= SetSkill1Time)				//技能是否满足时间要求
 			{
 				StartSkillTime1 = 0;
-				if (skillunlock[8] != -1 && castleAI.playerMp >= skillMakePrice[8])	//对应技能是否解锁并且蓝量充足
+				if (skillunlock[Orcs_SkillSacrifice] != -1 && castleAI.playerMp >= skillMakePrice[Orcs_SkillSacrifice])	//对应技能是否解锁并且蓝量充足
 				{
 					GameObject enemy = GetFarPlayer();
 					if (enemy != null)				
@@ -1544,7 +1544,7 @@ public class PlayerProduce : MonoBehaviour {
 							GameObject skill = null;
 							skill = Instantiate(init.OrcsPrefab[5]) as GameObject;
 							skill.transform.position =	script.gameObject.transform.position;
-							castleAI.playerMp -= skillMakePrice[8];
+							castleAI.playerMp -= skillMakePrice[Orcs_SkillSacrifice];
 							PlayerSkillAI skscript = skill.GetComponent<PlayerSkillAI>();
 							skscript.AttackTarget = script.gameObject;
 							skscript.SkillIndex = 7;	
@@ -1555,7 +1555,7 @@ public class PlayerProduce : MonoBehaviour {
 			if (StartSkillTime2 >= SetSkill2Time)
 			{
 				StartSkillTime2 = 0;
-				if (skillunlock[6] != -1 && castleAI.playerMp >= skillMakePrice[6])
+				if (skillunlock[Orcs_SkillTrap] != -1 && castleAI.playerMp >= skillMakePrice[Orcs_SkillTrap])
 				{
 					GameObject enemy = GetFarPlayer();
 					if (enemy != null)				
@@ -1591,7 +1591,7 @@ public class PlayerProduce : MonoBehaviour {
 							// This needs hurtObject to have at least 6 entries, and entry 5 must
 							// carry an EnemyAI.
 							script.hurtObject[5].SetActiveRecursively(true);
-							castleAI.playerMp -= skillMakePrice[6];
+							castleAI.playerMp -= skillMakePrice[Orcs_SkillTrap];
 							script.sethurt(6,0);
 							EnemyAI hurtEnemyScript = script.hurtObject[5].GetComponent<EnemyAI>();
 							hurtEnemyScript.setappear();
@@ -1604,7 +1604,7 @@ public class PlayerProduce : MonoBehaviour {
 			if (StartSkillTime3 >= SetSkill3Time)
 			{				
 				StartSkillTime3 = 0;
-				if (skillunlock[4] != -1 && castleAI.playerMp >= skillMakePrice[4])
+				if (skillunlock[Orcs_SkillPoisonbomb] != -1 && castleAI.playerMp >= skillMakePrice[Orcs_SkillPoisonbomb])
 				{
 					GameObject enemy = GetFarPlayer();
 					if (enemy != null)				
@@ -1630,7 +1630,7 @@ public class PlayerProduce : MonoBehaviour {
 							GameObject skill = null;
 							skill = Instantiate(init.OrcsPrefab[7]) as GameObject;
 							skill.transform.position = CTools.getVector3(enemy.transform.position.x - 150,enemy.transform.position.y,1);
-							castleAI.playerMp -= skillMakePrice[4];
+							castleAI.playerMp -= skillMakePrice[Orcs_SkillPoisonbomb];
 							PlayerSkillAI skscript = skill.GetComponent<PlayerSkillAI>();
 							skscript.SkillIndex = 9;	
 							skscript.froceId = 0;
@@ -1650,11 +1650,11 @@ public class PlayerProduce : MonoBehaviour {
 		switch (CreateStype)
 		{
 			case 0:
-				if (init.PlayerpeasantNum == 10 || skillunlock[0] == -1)
+				if (init.PlayerpeasantNum == 10 || skillunlock[Orcs_Peasant] == -1)
 				{
 					AutoCreateStype();
 				}			
-				if (skillunlock[0] != -1 && init.PlayerpeasantNum < 10 && now_time[0] == 0 && skillMakePrice[0] <= castleAI.playerGolds)
+				if (skillunlock[Orcs_Peasant] != -1 && init.PlayerpeasantNum < 10 && now_time[Orcs_Peasant] == 0 && skillMakePrice[Orcs_Peasant] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.OrcsPrefab[0]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1671,24 +1671,24 @@ public class PlayerProduce : MonoBehaviour {
 					setpath[2] = init.endpath;
 					GameOver.playerProduce ++;
 					enemy.SendMessage("changepath",setpath); 			//初始化路线信息
-					now_time[0] = max_maketime[0];
-					castleAI.playerGolds -= skillMakePrice[0];	
+					now_time[Orcs_Peasant] = max_maketime[Orcs_Peasant];
+					castleAI.playerGolds -= skillMakePrice[Orcs_Peasant];	
 					AutoCreateStype();
 				}
 				break;
 			case 1:
-				if (skillunlock[1] == -1)
+				if (skillunlock[Orcs_NearEnemy] == -1)
 				{
 					AutoCreateStype();
 				}				
-				if (skillunlock[1] == 1 && now_time[1] == 0 && skillPrice[1] <= castleAI.playerGolds)
+				if (skillunlock[Orcs_NearEnemy] == 1 && now_time[Orcs_NearEnemy] == 0 && skillPrice[Orcs_NearEnemy] <= castleAI.playerGolds)
 				{
-					skillunlock[1] = 2;
-					now_time[1] = max_time[1];
-					castleAI.playerGolds -= skillPrice[1];
+					skillunlock[Orcs_NearEnemy] = 2;
+					now_time[Orcs_NearEnemy] = max_time[Orcs_NearEnemy];
+					castleAI.playerGolds -= skillPrice[Orcs_NearEnemy];
 					AutoCreateStype();
 				}
-				else if (skillunlock[1] == 3 && now_time[1] == 0 && skillMakePrice[1] <= castleAI.playerGolds)
+				else if (skillunlock[Orcs_NearEnemy] == 3 && now_time[Orcs_NearEnemy] == 0 && skillMakePrice[Orcs_NearEnemy] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.OrcsPrefab[1]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1705,25 +1705,25 @@ public class PlayerProduce : MonoBehaviour {
 					setpath[2] = init.endpath;
 					GameOver.playerProduce ++;
 					enemy.SendMessage("changepath",setpath); 			//初始化路线信息
-					now_time[1] = max_maketime[1];
-					castleAI.playerGolds -= skillMakePrice[1];	
+					now_time[Orcs_NearEnemy] = max_maketime[Orcs_NearEnemy];
+					castleAI.playerGolds -= skillMakePrice[Orcs_NearEnemy];	
 					AutoCreateStype();					
 					StartSkill = true;
 				}						
 				break;
 			case 2:
-				if (skillunlock[3] == -1)
+				if (skillunlock[Orcs_LongEnemy] == -1)
 				{
 					AutoCreateStype();
 				}				
-				if (skillunlock[3] == 1 && now_time[3] == 0 && skillPrice[3] <= castleAI.playerGolds)
+				if (skillunlock[Orcs_LongEnemy] == 1 && now_time[Orcs_LongEnemy] == 0 && skillPrice[Orcs_LongEnemy] <= castleAI.playerGolds)
 				{
-					skillunlock[3] = 2;
-					now_time[3] = max_time[3];
-					castleAI.playerGolds -= skillPrice[3];
+					skillunlock[Orcs_LongEnemy] = 2;
+					now_time[Orcs_LongEnemy] = max_time[Orcs_LongEnemy];
+					castleAI.playerGolds -= skillPrice[Orcs_LongEnemy];
 					AutoCreateStype();
 				}
-				else if (skillunlock[3] == 3 && now_time[3] == 0 && skillMakePrice[3] <= castleAI.playerGolds)
+				else if (skillunlock[Orcs_LongEnemy] == 3 && now_time[Orcs_LongEnemy] == 0 && skillMakePrice[Orcs_LongEnemy] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.OrcsPrefab[2]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1740,25 +1740,25 @@ public class PlayerProduce : MonoBehaviour {
 					setpath[2] = init.endpath;
 					GameOver.playerProduce ++;
 					enemy.SendMessage("changepath",setpath); 			//初始化路线信息
-					now_time[3] = max_maketime[3];
-					castleAI.playerGolds -= skillMakePrice[3];	
+					now_time[Orcs_LongEnemy] = max_maketime[Orcs_LongEnemy];
+					castleAI.playerGolds -= skillMakePrice[Orcs_LongEnemy];	
 					AutoCreateStype();
 					StartSkill = true;
 				}						
 				break;
 			case 3:
-				if (skillunlock[7] < 1)
+				if (skillunlock[Orcs_Witchdoctor] < 1)
 				{
 					AutoCreateStype();
 				}
-				if (skillunlock[7] == 1 && now_time[7] == 0 && skillPrice[7] <= castleAI.playerGolds)
+				if (skillunlock[Orcs_Witchdoctor] == 1 && now_time[Orcs_Witchdoctor] == 0 && skillPrice[Orcs_Witchdoctor] <= castleAI.playerGolds)
 				{
-					skillunlock[7] = 2;
-					now_time[7] = max_time[7];
-					castleAI.playerGolds -= skillPrice[7];	
+					skillunlock[Orcs_Witchdoctor] = 2;
+					now_time[Orcs_Witchdoctor] = max_time[Orcs_Witchdoctor];
+					castleAI.playerGolds -= skillPrice[Orcs_Witchdoctor];	
 					AutoCreateStype();
 				}
-				else if (skillunlock[7] == 3 && now_time[7] == 0 && skillMakePrice[7] <= castleAI.playerGolds)
+				else if (skillunlock[Orcs_Witchdoctor] == 3 && now_time[Orcs_Witchdoctor] == 0 && skillMakePrice[Orcs_Witchdoctor] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.OrcsPrefab[4]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1775,24 +1775,24 @@ public class PlayerProduce : MonoBehaviour {
 					setpath[2] = init.endpath;
 					GameOver.playerProduce ++;
 					enemy.SendMessage("changepath",setpath); 			//初始化路线信息
-					now_time[7] = max_maketime[7];
-					castleAI.playerGolds -= skillMakePrice[7];						
+					now_time[Orcs_Witchdoctor] = max_maketime[Orcs_Witchdoctor];
+					castleAI.playerGolds -= skillMakePrice[Orcs_Witchdoctor];						
 					AutoCreateStype();
 				}						
 				break;	
 			case 4:
-				if (skillunlock[2] < 1)
+				if (skillunlock[Orcs_Behemoth] < 1)
 				{
 					AutoCreateStype();
 				}
-				if (skillunlock[2] == 1 && now_time[2] == 0 && skillPrice[2] <= castleAI.playerGolds)
+				if (skillunlock[Orcs_Behemoth] == 1 && now_time[Orcs_Behemoth] == 0 && skillPrice[Orcs_Behemoth] <= castleAI.playerGolds)
 				{
-					skillunlock[2] = 2;
-					now_time[2] = max_time[2];
-					castleAI.playerGolds -= skillPrice[2];
+					skillunlock[Orcs_Behemoth] = 2;
+					now_time[Orcs_Behemoth] = max_time[Orcs_Behemoth];
+					castleAI.playerGolds -= skillPrice[Orcs_Behemoth];
 					AutoCreateStype();
 				}
-				else if (skillunlock[2] == 3 && now_time[2] == 0 && skillMakePrice[2] <= castleAI.playerGolds)
+				else if (skillunlock[Orcs_Behemoth] == 3 && now_time[Orcs_Behemoth] == 0 && skillMakePrice[Orcs_Behemoth] <= castleAI.playerGolds)
 				{
 					GameObject enemy =	Instantiate(init.OrcsPrefab[3]) as GameObject;
 					EnemyAI script = enemy.GetComponent<EnemyAI>();
@@ -1809,30 +1809,30 @@ public class PlayerProduce : MonoBehaviour {
 					setpath[2] = init.endpath;
 					GameOver.playerProduce ++;
 					enemy.SendMessage("changepath",setpath); 			//初始化路线信息
-					now_time[2] = max_maketime[2];
-					castleAI.playerGolds -= skillMakePrice[2];						
+					now_time[Orcs_Behemoth] = max_maketime[Orcs_Behemoth];
+					castleAI.playerGolds -= skillMakePrice[Orcs_Behemoth];						
 					AutoCreateStype();
 				}						
 				break;	
 			case 5:
-				if (skillunlock[5] < 1)
+				if (skillunlock[Orcs_Tower] < 1)
 				{
 					AutoCreateStype();
 				}
-				if (skillunlock[5] == 1 && now_time[5] == 0 && skillPrice[5] <= castleAI.playerGolds)
+				if (skillunlock[Orcs_Tower] == 1 && now_time[Orcs_Tower] == 0 && skillPrice[Orcs_Tower] <= castleAI.playerGolds)
 				{
-					skillunlock[5] = 2;
-					now_time[5] = max_time[5];
-					castleAI.playerGolds -= skillPrice[5];	
+					skillunlock[Orcs_Tower] = 2;
+					now_time[Orcs_Tower] = max_time[Orcs_Tower];
+					castleAI.playerGolds -= skillPrice[Orcs_Tower];	
 					AutoCreateStype();
 				}
-				else if (skillunlock[5] == 3 && now_time[5] == 0 && skillMakePrice[5] <= castleAI.playerGolds)
+				else if (skillunlock[Orcs_Tower] == 3 && now_time[Orcs_Tower] == 0 && skillMakePrice[Orcs_Tower] <= castleAI.playerGolds)
 				{
 					if (ProduceTower(init.OrcsPrefab[8]))
 					{
 						GameOver.playerProduce ++;						
-						now_time[5] = max_maketime[5];
-						castleAI.playerGolds -= skillMakePrice[5];
+						now_time[Orcs_Tower] = max_maketime[Orcs_Tower];
+						castleAI.playerGolds -= skillMakePrice[Orcs_Tower];
 					}					
 					AutoCreateStype();
 				}
